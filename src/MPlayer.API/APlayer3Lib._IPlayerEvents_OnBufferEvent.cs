@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace APlayer3Lib {
+    /// <summary>
+    /// Delegate _IPlayerEvents_OnBufferEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPlayerEvents_OnBufferEventHandler
+        ([In] int nPercent);
+}

@@ -1,0 +1,549 @@
+using Microsoft.Win32;
+using System;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace MPlayer
+{
+    public partial class Player : UserControl, IPlayerEvents
+    {
+		[Category("播放器")]
+		[Description("播放速度,100-为正常速度,>100为快速播放,<100 为慢速播放")]
+		[Browsable(false)]
+		public int PlaySpeed
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 104));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 104, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("获取或设置是否开启硬件加速，true-开启，false-不开启")]
+		public bool SpeedupEnable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 209);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 209, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Browsable(false)]
+		[Description("查询色彩调节功能是否可用，false-不可用，true-可用")]
+		[Category("播放器")]
+		public bool Videoadjustusable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 213);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 213, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Description("亮度调节，范围 0-100，默认50")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public int Brightness
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 214));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 214, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("对比度调节，范围 0-100，默认50")]
+		public int Contrast
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 215));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 215, value.ToString());
+			}
+		}
+		[Category("播放器")]
+		[Description("饱和度调节，范围 0-100，默认50")]
+		[Browsable(false)]
+		public int Saturation
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 216));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 216, value.ToString());
+			}
+		}
+		[Category("播放器")]
+		[Browsable(false)]
+		[Description("灰暗度调节，范围 0-100，默认50")]
+		public int Obscuration
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 217));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 217, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("查询视频图像处理功能是否可用")]
+		public bool Imageprocessusable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 301);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 301, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Category("播放器")]
+		[Browsable(false)]
+		[Description("水平翻转, true-翻转, false-不翻转")]
+		public bool ImageflipH
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 302);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 302, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("垂直翻转, true-翻转, false-不翻转")]
+		public bool ImageflipV
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 303);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 303, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Category("播放器")]
+		[Description("图像旋转, 参数为旋转度数(0-360)")]
+		[Browsable(false)]
+		public int Imagerotate
+		{
+			get
+			{
+				try
+				{
+					return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 304));
+				}
+				catch (Exception ex)
+				{
+				}
+				return 0;
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 304, value.ToString());
+			}
+		}
+		[Category("播放器")]
+		[Description("画质增强, true-开启, false-不开启")]
+		[Browsable(false)]
+		public bool Imagenormalizeenable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 305);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 305, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Category("播放器")]
+		[Description("画质对比, true-开启, false-不开启")]
+		[Browsable(false)]
+		public bool Imagenormalizecompare
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 306);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 306, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Category("播放器")]
+		[Description("音轨列表, 格式: 音轨1;音轨2")]
+		[Browsable(false)]
+		public string[] Audiotracklist
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 402).Split(new char[]
+				{
+					';'
+				});
+			}
+		}
+		[Description("获取或设置当前音轨索引, Audiotracklist 索引值从 0 开始")]
+		[Category("播放器")]
+		[Browsable(false)]
+		public int Audiotrackcurrent
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 403));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 403, value.ToString());
+			}
+		}
+		[Description("查询系统声音设备列表")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public string[] Sounddevicelist
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 10).Split(new char[]
+				{
+					';'
+				});
+			}
+		}
+		[Description("获取或设置当前音轨索引, Sounddevicelist 索引值从 0 开始")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public int Sounddevicecurrent
+		{
+			get
+			{
+				if (this.State == PlayState.PS_PLAY)
+				{
+					int result;
+					try
+					{
+						result = Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 11));
+						return result;
+					}
+					catch (Exception ex)
+					{
+					}
+				}
+				return 0;
+			}
+			set
+			{
+				try
+				{
+					MPlayerComponent.SetPropertyValue(this, 11, value.ToString());
+				}
+				catch (Exception ex)
+				{
+				}
+			}
+		}
+		[Category("播放器")]
+		[Browsable(false)]
+		[Description("true静音&false正常")]
+		public bool Soundsilent
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 12);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 12, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Browsable(false)]
+		[Description("获取或设置声道映射, Default-立体声, Left-左声道, Right-右声道, Mix-左右混合")]
+		[Category("播放器")]
+		public ChannelEnum Audiochannel
+		{
+			get
+			{
+				string propertyValue = MPlayerComponent.GetPropertyValue(this, 404);
+				if (Enum.IsDefined(typeof(ChannelEnum), propertyValue))
+				{
+					return (ChannelEnum)Enum.Parse(typeof(ChannelEnum), propertyValue);
+				}
+				return ChannelEnum.Default;
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 404, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Description("声道延时设置, +值为延后, -值为提前, 单位毫秒")]
+		[Category("播放器")]
+		public int Audiotimeshift
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 405));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 405, value.ToString());
+			}
+		}
+		[Description("统一音量功能, true-开启, false-不开启")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public bool Audionormalize
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 406);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 406, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Browsable(false)]
+		[Description("播放时智能去除当前视频黑边 (只是渲染时去除，不改变视频内容)")]
+		[Category("播放器")]
+		public bool Clipblackbandenable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 207);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 207, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Description("查询字幕加载功能是否可用")]
+		[Category("播放器")]
+		[Browsable(false)]
+		public bool Subtilteusable
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 501);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 501, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Description("外挂字幕的文件名，例如：c:\\subtitle.srt")]
+		[Category("播放器")]
+		[Browsable(false)]
+		public string Subtiltefilename
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 503);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 503, value);
+			}
+		}
+		[Category("播放器")]
+		[Browsable(false)]
+		[Description("显示或隐藏字幕，false-隐藏，true-显示")]
+		public bool Subtitleshow
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 504);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 504, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Description("当前加载的字幕的可用语言列表，用;分割，例如：chinese;english")]
+		[Category("播放器")]
+		[Browsable(false)]
+		public string[] Subtitlelanguagelist
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 505).Split(new char[]
+				{
+					';'
+				});
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("当前选择的字幕语言索引")]
+		public int Subtitlelangeuagecurrent
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 506));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 506, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Category("播放器")]
+		[Description("播放 HTTP 网络视频时，失败重连次数，默认为 5 次")]
+		public int Httpfailreconnectcount
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 1102));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 1102, value.ToString());
+			}
+		}
+		[Description("HTTP 重连间隔，默认为 500 毫秒")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public int Httpfailreconnectinterval
+		{
+			get
+			{
+				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 1103));
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 1103, value.ToString());
+			}
+		}
+		[Browsable(false)]
+		[Description("设置工作模式，false-常规，true-直播，默认为 false")]
+		[Category("播放器")]
+		public bool Httplive
+		{
+			get
+			{
+				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 1104);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 1104, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+			}
+		}
+		[Description("设置 HTTP 请求头中带的 Cookie 字符串，默认为无")]
+		[Browsable(false)]
+		[Category("播放器")]
+		public string Httpcookie
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 1105);
+			}
+			set
+			{
+				MPlayerComponent.SetPropertyValue(this, 1105, value.ToString());
+			}
+		}
+		[Description("是否开启本地缓冲")]
+		[Browsable(true)]
+		[Category("播放器")]
+		public bool IsLocalBuffer
+		{
+			get
+			{
+				return this.GdMmUmC3a;
+			}
+			set
+			{
+				this.GdMmUmC3a = value;
+			}
+		}
+		[Browsable(false)]
+		[Description("本地缓冲路径")]
+		[Category("播放器")]
+		public string LocalBufferPath
+		{
+			get
+			{
+				if (this.QiUsNRFDK == null)
+				{
+					string text = AppDomain.CurrentDomain.BaseDirectory;
+					if (text.Substring(text.Length - 1) != P.M("MPlayer_4E0B9C72"))
+					{
+						text = text + P.M("MPlayer_4E0B9C72");
+					}
+					this.QiUsNRFDK = text + P.M("MPlayer_D5BBEA04");
+				}
+				return this.QiUsNRFDK;
+			}
+			set
+			{
+				this.QiUsNRFDK = value;
+			}
+		}
+		[Browsable(false)]
+		[Description("在线播放时本地缓存文件名,如设置为空字符串，则不缓存到本地;该参数默认值为空字符串;缓存文件也可以用 APlayer 打开继续播放.")]
+		[Category("播放器")]
+		public string Cachefilename
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 2201);
+			}
+			private set
+			{
+				MPlayerComponent.SetPropertyValue(this, 2201, value);
+			}
+		}
+		[Category("播放器")]
+		[Browsable(false)]
+		[Description("读取整个缓存中已下载块信息列表，格式“110100111010...”，其中每个字符代表一个缓存块（大小640KB），这些块从文件头开始顺序排列，如果该块下载完成了则为1，否则为0")]
+		public string Cachedownloadlist
+		{
+			get
+			{
+				return MPlayerComponent.GetPropertyValue(this, 2203);
+			}
+		}
+		[Description("缓冲文件大小")]
+		[Category("播放器")]
+		[Browsable(true)]
+		public long ClearBufferfileLength
+		{
+			get
+			{
+				return this.HA5ujEyro;
+			}
+			set
+			{
+				this.HA5ujEyro = value;
+			}
+		}
+	}
+}

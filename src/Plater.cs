@@ -16,11 +16,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 104));
+				return Convert.ToInt32(this.GetConfig(104));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 104, value.ToString());
+				this.SetConfig(104, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -30,11 +30,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 209);
+				return "1" == (string)this.GetConfig(209);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 209, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(209, value ? "1" : "0");
 			}
 		}
 		[Browsable(false)]
@@ -44,11 +44,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 213);
+				return "1" == (string)this.GetConfig(213);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 213, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(213, value ? "1" : "0");
 			}
 		}
 		[Description("亮度调节，范围 0-100，默认50")]
@@ -58,11 +58,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 214));
+				return Convert.ToInt32(this.GetConfig(214));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 214, value.ToString());
+				this.SetConfig(214, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -72,11 +72,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 215));
+				return Convert.ToInt32(this.GetConfig(215));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 215, value.ToString());
+				this.SetConfig(215, value.ToString());
 			}
 		}
 		[Category("播放器")]
@@ -86,11 +86,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 216));
+				return Convert.ToInt32(this.GetConfig(216));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 216, value.ToString());
+				this.SetConfig(216, value.ToString());
 			}
 		}
 		[Category("播放器")]
@@ -100,11 +100,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 217));
+				return Convert.ToInt32(this.GetConfig(217));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 217, value.ToString());
+				this.SetConfig(217, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -114,11 +114,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 301);
+				return "1" == (string)this.GetConfig(301);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 301, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(301, value ? "1" : "0");
 			}
 		}
 		[Category("播放器")]
@@ -128,11 +128,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 302);
+				return "1" == (string)this.GetConfig(302);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 302, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(302, value ? "1" : "0");
 			}
 		}
 		[Browsable(false)]
@@ -142,11 +142,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 303);
+				return "1" == (string)this.GetConfig(303);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 303, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(303, value ? "1" : "0");
 			}
 		}
 		[Category("播放器")]
@@ -158,7 +158,7 @@ namespace MPlayer
 			{
 				try
 				{
-					return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 304));
+					return Convert.ToInt32(this.GetConfig(304));
 				}
 				catch (Exception ex)
 				{
@@ -167,7 +167,7 @@ namespace MPlayer
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 304, value.ToString());
+				this.SetConfig(304, value.ToString());
 			}
 		}
 		[Category("播放器")]
@@ -177,11 +177,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 305);
+				return "1" == (string)this.GetConfig(305);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 305, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(305, value ? "1" : "0");
 			}
 		}
 		[Category("播放器")]
@@ -191,11 +191,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 306);
+				return "1" == (string)this.GetConfig(306);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 306, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(306, value ? "1" : "0");
 			}
 		}
 		[Category("播放器")]
@@ -205,7 +205,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 402).Split(new char[]
+				return this.GetConfig(402).Split(new char[]
 				{
 					';'
 				});
@@ -218,11 +218,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 403));
+				return Convert.ToInt32(this.GetConfig(403));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 403, value.ToString());
+				this.SetConfig(403, value.ToString());
 			}
 		}
 		[Description("查询系统声音设备列表")]
@@ -232,7 +232,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 10).Split(new char[]
+				return this.GetConfig(10).Split(new char[]
 				{
 					';'
 				});
@@ -250,7 +250,7 @@ namespace MPlayer
 					int result;
 					try
 					{
-						result = Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 11));
+						result = Convert.ToInt32(this.GetConfig(11));
 						return result;
 					}
 					catch (Exception ex)
@@ -263,7 +263,7 @@ namespace MPlayer
 			{
 				try
 				{
-					MPlayerComponent.SetPropertyValue(this, 11, value.ToString());
+					this.SetConfig(11, value.ToString());
 				}
 				catch (Exception ex)
 				{
@@ -277,11 +277,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 12);
+				return "1" == (string)this.GetConfig(12);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 12, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(12, value ? "1" : "0");
 			}
 		}
 		[Browsable(false)]
@@ -291,7 +291,7 @@ namespace MPlayer
 		{
 			get
 			{
-				string propertyValue = MPlayerComponent.GetPropertyValue(this, 404);
+				string propertyValue = this.GetConfig(404);
 				if (Enum.IsDefined(typeof(ChannelEnum), propertyValue))
 				{
 					return (ChannelEnum)Enum.Parse(typeof(ChannelEnum), propertyValue);
@@ -300,7 +300,7 @@ namespace MPlayer
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 404, value.ToString());
+				this.SetConfig(404, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -310,11 +310,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 405));
+				return Convert.ToInt32(this.GetConfig(405));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 405, value.ToString());
+				this.SetConfig(405, value.ToString());
 			}
 		}
 		[Description("统一音量功能, true-开启, false-不开启")]
@@ -324,11 +324,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 406);
+				return "1" == (string)this.GetConfig(406);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 406, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(406, value ? "1" : "0");
 			}
 		}
 		[Browsable(false)]
@@ -338,11 +338,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 207);
+				return "1" == (string)this.GetConfig(207);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 207, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(207, value ? "1" : "0");
 			}
 		}
 		[Description("查询字幕加载功能是否可用")]
@@ -352,11 +352,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 501);
+				return "1" == (string)this.GetConfig(501);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 501, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(501, value ? "1" : "0");
 			}
 		}
 		[Description("外挂字幕的文件名，例如：c:\\subtitle.srt")]
@@ -366,11 +366,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 503);
+				return this.GetConfig(503);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 503, value);
+				this.SetConfig(503, value);
 			}
 		}
 		[Category("播放器")]
@@ -380,11 +380,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 504);
+				return "1" == (string)this.GetConfig(504);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 504, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(504, value ? "1" : "0");
 			}
 		}
 		[Description("当前加载的字幕的可用语言列表，用;分割，例如：chinese;english")]
@@ -394,7 +394,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 505).Split(new char[]
+				return this.GetConfig(505).Split(new char[]
 				{
 					';'
 				});
@@ -407,11 +407,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 506));
+				return Convert.ToInt32(this.GetConfig(506));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 506, value.ToString());
+				this.SetConfig(506, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -421,11 +421,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 1102));
+				return Convert.ToInt32(this.GetConfig(1102));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 1102, value.ToString());
+				this.SetConfig(1102, value.ToString());
 			}
 		}
 		[Description("HTTP 重连间隔，默认为 500 毫秒")]
@@ -435,11 +435,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return Convert.ToInt32(MPlayerComponent.GetPropertyValue(this, 1103));
+				return Convert.ToInt32(this.GetConfig(1103));
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 1103, value.ToString());
+				this.SetConfig(1103, value.ToString());
 			}
 		}
 		[Browsable(false)]
@@ -449,11 +449,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return P.M("MPlayer_1F06F3B6") == (string)MPlayerComponent.GetPropertyValue(this, 1104);
+				return "1" == (string)this.GetConfig(1104);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 1104, value ? P.M("MPlayer_1F06F3B6") : P.M("MPlayer_5ECD7E26"));
+				this.SetConfig(1104, value ? "1" : "0");
 			}
 		}
 		[Description("设置 HTTP 请求头中带的 Cookie 字符串，默认为无")]
@@ -463,11 +463,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 1105);
+				return this.GetConfig(1105);
 			}
 			set
 			{
-				MPlayerComponent.SetPropertyValue(this, 1105, value.ToString());
+				this.SetConfig(1105, value.ToString());
 			}
 		}
 		[Description("是否开启本地缓冲")]
@@ -494,11 +494,11 @@ namespace MPlayer
 				if (this.QiUsNRFDK == null)
 				{
 					string text = AppDomain.CurrentDomain.BaseDirectory;
-					if (text.Substring(text.Length - 1) != P.M("MPlayer_4E0B9C72"))
+					if (text.Substring(text.Length - 1) != "\\")
 					{
-						text = text + P.M("MPlayer_4E0B9C72");
+						text = text + "\\";
 					}
-					this.QiUsNRFDK = text + P.M("MPlayer_D5BBEA04");
+					this.QiUsNRFDK = text + "Buffer";
 				}
 				return this.QiUsNRFDK;
 			}
@@ -514,11 +514,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 2201);
+				return this.GetConfig(2201);
 			}
 			private set
 			{
-				MPlayerComponent.SetPropertyValue(this, 2201, value);
+				this.SetConfig(2201, value);
 			}
 		}
 		[Category("播放器")]
@@ -528,7 +528,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return MPlayerComponent.GetPropertyValue(this, 2203);
+				return this.GetConfig(2203);
 			}
 		}
 		[Description("缓冲文件大小")]

@@ -26,9 +26,9 @@ namespace MPlayer
         {
             		if (e.nNewState == 5)
             {
-                		if (Uq0gikRwl)
+                		if (isOpened)
                 {
-                    			Uq0gikRwl = false;
+                    			isOpened = false;
                     			FIwdknwRi = true;
                     			if (OFpIi6nKG != null)
                     {
@@ -41,8 +41,8 @@ namespace MPlayer
             }
             		else if (e.nNewState == 6)
             {
-                		QapHNX0LR.ClientThreadAbort();
-                		oqsxobKsf.Kill();
+                		server.ClientThreadAbort();
+                		playModel.Stop();
                 		if (FIwdknwRi && jOfWEadQb != null)
                 {
                     			jOfWEadQb(this, new EventArgs());
@@ -58,7 +58,7 @@ namespace MPlayer
                     			aOcLWKJFe.BeginInvoke(null, null);
                     			
                 }
-                		oqsxobKsf = null;
+                		playModel = null;
                 
             }
             		if (GQBEFDa5o != null)
@@ -140,29 +140,29 @@ namespace MPlayer
         {
             		this.qlKKnA9bZ = new System.ComponentModel.Container();
             		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Player));
-            		this.iZX5EldXm = new AxAPlayer3Lib.AxPlayer();
+            		this.axPlayer = new AxAPlayer3Lib.AxPlayer();
             		this.lyt3sF4EM = new System.Windows.Forms.Timer(this.qlKKnA9bZ);
-            		((System.ComponentModel.ISupportInitialize)(this.iZX5EldXm)).BeginInit();
+            		((System.ComponentModel.ISupportInitialize)(this.axPlayer)).BeginInit();
             		this.SuspendLayout();
             		// 
             		// player
             		// 
-            		this.iZX5EldXm.Dock = DockStyle.Fill;
-            		this.iZX5EldXm.Enabled = true;
-            		this.iZX5EldXm.Location = new System.Drawing.Point(0, 0);
-            		this.iZX5EldXm.Name = "player";
-            		this.iZX5EldXm.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("player.OcxState")));
-            		this.iZX5EldXm.Size = new System.Drawing.Size(518, 318);
-            		this.iZX5EldXm.TabIndex = 0;
-            		this.iZX5EldXm.TabStop = false;
-            		this.iZX5EldXm.OnMessage += new AxAPlayer3Lib._IPlayerEvents_OnMessageEventHandler(this.jLLnU8Kie);
-            		this.iZX5EldXm.OnStateChanged += new AxAPlayer3Lib._IPlayerEvents_OnStateChangedEventHandler(this.onStateChanged);
-            		this.iZX5EldXm.OnOpenSucceeded += new System.EventHandler(this.hs9GboHPj);
-            		this.iZX5EldXm.OnSeekCompleted += new AxAPlayer3Lib._IPlayerEvents_OnSeekCompletedEventHandler(this.gkx1cLABe);
-            		this.iZX5EldXm.OnBuffer += new AxAPlayer3Lib._IPlayerEvents_OnBufferEventHandler(this.S2qlM5AeX);
-            		this.iZX5EldXm.OnVideoSizeChanged += new System.EventHandler(this.onVideoSizeChanged);
-            		this.iZX5EldXm.OnDownloadCodec += new AxAPlayer3Lib._IPlayerEvents_OnDownloadCodecEventHandler(this.asWwjZa87);
-            		this.iZX5EldXm.OnEvent += new AxAPlayer3Lib._IPlayerEvents_OnEventEventHandler(this.nQef0HQIM);
+            		this.axPlayer.Dock = DockStyle.Fill;
+            		this.axPlayer.Enabled = true;
+            		this.axPlayer.Location = new System.Drawing.Point(0, 0);
+            		this.axPlayer.Name = "player";
+            		this.axPlayer.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("player.OcxState")));
+            		this.axPlayer.Size = new System.Drawing.Size(518, 318);
+            		this.axPlayer.TabIndex = 0;
+            		this.axPlayer.TabStop = false;
+            		this.axPlayer.OnMessage += new AxAPlayer3Lib._IPlayerEvents_OnMessageEventHandler(this.axPlayer_OnMessage);
+            		this.axPlayer.OnStateChanged += new AxAPlayer3Lib._IPlayerEvents_OnStateChangedEventHandler(this.onStateChanged);
+            		this.axPlayer.OnOpenSucceeded += new System.EventHandler(this.axPlayer_OnOpenSucceeded);
+            		this.axPlayer.OnSeekCompleted += new AxAPlayer3Lib._IPlayerEvents_OnSeekCompletedEventHandler(this.axPlayer_OnSeekCompleted);
+            		this.axPlayer.OnBuffer += new AxAPlayer3Lib._IPlayerEvents_OnBufferEventHandler(this.axPlayer_OnBuffer);
+            		this.axPlayer.OnVideoSizeChanged += new System.EventHandler(this.onVideoSizeChanged);
+            		this.axPlayer.OnDownloadCodec += new AxAPlayer3Lib._IPlayerEvents_OnDownloadCodecEventHandler(this.axPlayer_OnDownloadCodec);
+            		this.axPlayer.OnEvent += new AxAPlayer3Lib._IPlayerEvents_OnEventEventHandler(this.axPlayer_OnEvent);
             		// 
             		// timer
             		// 
@@ -172,10 +172,10 @@ namespace MPlayer
             		// 
             		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            		this.Controls.Add(this.iZX5EldXm);
+            		this.Controls.Add(this.axPlayer);
             		this.Name = "Player";
             		this.Size = new System.Drawing.Size(518, 318);
-            		((System.ComponentModel.ISupportInitialize)(this.iZX5EldXm)).EndInit();
+            		((System.ComponentModel.ISupportInitialize)(this.axPlayer)).EndInit();
             		this.ResumeLayout(false);
             	}
 

@@ -281,5 +281,13 @@ namespace APlayer3Lib {
         [DispId(18)]
         public extern virtual int SetConfig([In] int nConfigId,
             [In, MarshalAs(UnmanagedType.BStr)] string strValue);
+        public virtual extern event _IPlayerEvents_OnMessageEventHandler OnMessage;
+        public virtual extern event _IPlayerEvents_OnStateChangedEventHandler OnStateChanged;
+        public virtual extern event _IPlayerEvents_OnOpenSucceededEventHandler OnOpenSucceeded;
+        public virtual extern event _IPlayerEvents_OnSeekCompletedEventHandler OnSeekCompleted;
+        public virtual extern event _IPlayerEvents_OnBufferEventHandler OnBuffer;
+        public virtual extern event _IPlayerEvents_OnVideoSizeChangedEventHandler OnVideoSizeChanged;
+        public virtual extern event _IPlayerEvents_OnDownloadCodecEventHandler OnDownloadCodec;
+        public virtual extern event _IPlayerEvents_OnEventEventHandler OnEvent;
     }    
 }

@@ -38,11 +38,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.GAMP_CACHECONVERT);
+                return (string)this.GetConfig((int)PlayOpt.GAMP_CACHECONVERT);
             }
             set
             {
-                SetProp(PlayOpt.GAMP_CACHECONVERT, value);
+                this.SetConfig((int)PlayOpt.GAMP_CACHECONVERT, value);
             }
         }
 
@@ -53,11 +53,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.GAMP_BUFFERENTER));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.GAMP_BUFFERENTER));
             }
             set
             {
-                SetProp(PlayOpt.GAMP_BUFFERENTER, value.ToString());
+                this.SetConfig((int)PlayOpt.GAMP_BUFFERENTER, value.ToString());
             }
         }
 
@@ -68,11 +68,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.GAMP_BUFFERLEAVE));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.GAMP_BUFFERLEAVE));
             }
             set
             {
-                SetProp(PlayOpt.GAMP_BUFFERLEAVE, value.ToString());
+                this.SetConfig((int)PlayOpt.GAMP_BUFFERLEAVE, value.ToString());
             }
         }
 
@@ -83,11 +83,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.GAMP_NOBUFFERDRY));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.GAMP_NOBUFFERDRY));
             }
             set
             {
-                SetProp(PlayOpt.GAMP_NOBUFFERDRY, value.ToString());
+                this.SetConfig((int)PlayOpt.GAMP_NOBUFFERDRY, value.ToString());
             }
         }
 
@@ -98,11 +98,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.PICTURE_USABLE));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_USABLE));
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_USABLE, value.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_USABLE, value.ToString());
             }
         }
 
@@ -113,11 +113,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_ENABLE) == "1";
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_ENABLE) == "1";
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_ENABLE, value ? "1" : "0");
+                this.SetConfig((int)PlayOpt.PICTURE_ENABLE, value ? "1" : "0");
             }
         }
 
@@ -128,7 +128,7 @@ namespace MPlayer
         {
             get
             {
-                string text = (string)GetProp(PlayOpt.PICTURE_BOUND);
+                string text = (string)this.GetConfig((int)PlayOpt.PICTURE_BOUND);
                 bool flag = !string.IsNullOrEmpty(text);
                 if (flag)
                 {
@@ -156,7 +156,7 @@ namespace MPlayer
                 Size result;
                 try
                 {
-                    result = new Size(Convert.ToInt32(GetProp(PlayOpt.PICTURE_WIDTH)), Convert.ToInt32(GetProp(PlayOpt.PICTURE_HEIGHT)));
+                    result = new Size(Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_WIDTH)), Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_HEIGHT)));
                 }
                 catch (Exception)
                 {
@@ -176,7 +176,7 @@ namespace MPlayer
                 Point result;
                 try
                 {
-                    result = new Point(Convert.ToInt32(GetProp(PlayOpt.PICTURE_X)), Convert.ToInt32(GetProp(PlayOpt.PICTURE_Y)));
+                    result = new Point(Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_X)), Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_Y)));
                 }
                 catch (Exception)
                 {
@@ -186,8 +186,8 @@ namespace MPlayer
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_X, value.X.ToString());
-                SetProp(PlayOpt.PICTURE_Y, value.Y.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_X, value.X.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_Y, value.Y.ToString());
             }
         }
 
@@ -198,11 +198,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.PICTURE_ALPHA));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_ALPHA));
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_ALPHA, value.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_ALPHA, value.ToString());
             }
         }
 
@@ -213,11 +213,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.PICTURE_COLORKEY));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_COLORKEY));
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_COLORKEY, value.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_COLORKEY, value.ToString());
             }
         }
 
@@ -228,11 +228,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_HITTEST);
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_HITTEST);
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_HITTEST, value);
+                this.SetConfig((int)PlayOpt.PICTURE_HITTEST, value);
             }
         }
 
@@ -243,11 +243,11 @@ namespace MPlayer
         {
             get
             {
-                return Convert.ToInt32(GetProp(PlayOpt.PICTURE_HITALPHA));
+                return Convert.ToInt32(this.GetConfig((int)PlayOpt.PICTURE_HITALPHA));
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_HITALPHA, value.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_HITALPHA, value.ToString());
             }
         }
 
@@ -258,14 +258,14 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_TEXT);
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_TEXT);
             }
             set
             {
                 bool flag = string.IsNullOrEmpty(value);
                 if (!flag)
                 {
-                    SetProp(PlayOpt.PICTURE_TEXT, value);
+                    this.SetConfig((int)PlayOpt.PICTURE_TEXT, value);
                 }
             }
         }
@@ -277,11 +277,11 @@ namespace MPlayer
         {
             get
             {
-                return new PlayFont((string)GetProp(PlayOpt.PICTURE_FONT));
+                return new PlayFont((string)this.GetConfig((int)PlayOpt.PICTURE_FONT));
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_FONT, value.ToString());
+                this.SetConfig((int)PlayOpt.PICTURE_FONT, value.ToString());
             }
         }
 
@@ -292,11 +292,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_BMPFILE);
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_BMPFILE);
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_BMPFILE, value);
+                this.SetConfig((int)PlayOpt.PICTURE_BMPFILE, value);
             }
         }
 
@@ -307,11 +307,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_PNGFILE);
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_PNGFILE);
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_PNGFILE, value);
+                this.SetConfig((int)PlayOpt.PICTURE_PNGFILE, value);
             }
         }
 
@@ -322,11 +322,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)GetProp(PlayOpt.PICTURE_SWFFILE);
+                return (string)this.GetConfig((int)PlayOpt.PICTURE_SWFFILE);
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_SWFFILE, value);
+                this.SetConfig((int)PlayOpt.PICTURE_SWFFILE, value);
             }
         }
 
@@ -340,7 +340,7 @@ namespace MPlayer
                 bool flag = true;
                 while (flag)
                 {
-                    string text = (string)GetProp(PlayOpt.PICTURE_SWFSIZE);
+                    string text = (string)this.GetConfig((int)PlayOpt.PICTURE_SWFSIZE);
                     bool flag2 = string.IsNullOrEmpty(text);
                     if (flag2)
                     {
@@ -356,7 +356,7 @@ namespace MPlayer
             }
             set
             {
-                SetProp(PlayOpt.PICTURE_SWFSIZE, value.Width + ";" + value.Height);
+                this.SetConfig((int)PlayOpt.PICTURE_SWFSIZE, value.Width + ";" + value.Height);
             }
         }
 

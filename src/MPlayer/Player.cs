@@ -24,45 +24,53 @@ namespace MPlayer
 
         private Thread openThread;
 
-        private string cachedValue;
+        private string QiUsNRFDK;
 
-        private Action<object, MessageEvent> onMessage;
+        private Action<object, MessageEvent> cAStaTFOm;
 
-        private Action<object, StateChangedEvent> onStateChanged;
+        private Action<object, StateChangedEvent> GQBEFDa5o;
 
-        private Action<object, EventArgs> onNotification1;
+        private Action<object, EventArgs> OUqBfZTim;
 
-        private Action<object, SeekCompletedEvent> onSeekCompleted;
+        private Action<object, SeekCompletedEvent> KbwZQnHfR;
 
-        private Action<object, BufferEvent> onBuffer;
+        private Action<object, BufferEvent> ln9YMZO2Y;
 
-        private Action<object, EventArgs> onNotification2;
+        private Action<object, EventArgs> h4xqQTK9X;
 
-        private Action<object, DownloadCodecEvent> onDownloadCodec;
+        private Action<object, DownloadCodecEvent> YSl9XsRk1;
 
-        private Action<object, EventEvent> onEvent;
+        private Action<object, EventEvent> SJtyDloxP;
 
-        private Action<object, EventArgs> onNotification3;
+        private Action<object, EventArgs> OFpIi6nKG;
 
-        private Action<object, EventArgs> onNotification4;
+        private Action<object, EventArgs> jOfWEadQb;
 
-        private Action<object, Exception> onError;
+        private Action<object, Exception> W4qe0h8os;
 
-        private Action<object, IDownloadModel> onModelChanged;
+        private Action<object, IDownloadModel> J9kjCfOnH;
 
-        private bool isInitialized;
+        private bool FIwdknwRi;
 
-        private ThreadStart openThreadStart;
+        private ThreadStart aOcLWKJFe;
 
-        private IContainer components;
+        private IContainer qlKKnA9bZ;
 
-        private System.Windows.Forms.Timer timer;
+        private System.Windows.Forms.Timer lyt3sF4EM;
 
         private bool timerFlag;
 
         private long timerValue;
 
         private bool closingFlag;
+
+        private AxAPlayer3Lib.AxPlayer axPlayer;
+
+        private bool gw4pswXeD;
+
+        private bool GdMmUmC3a;
+
+        private long HA5ujEyro;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Player() {
@@ -72,7 +80,7 @@ namespace MPlayer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Getmaximumpartition() {
             long maxSpace = 0L;
-            string result = we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(6);
+            string result = "C:\\";
             DriveInfo[] drives = DriveInfo.GetDrives();
             for (int i = 0; i < drives.Length; i++)
             {
@@ -98,7 +106,7 @@ namespace MPlayer
             ManagementObjectCollection instances = o.GetInstances();
             foreach (ManagementObject p in instances)
             {
-                e = p.Properties[we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(50)].Value.ToString();
+                e = p.Properties["ProcessorId"].Value.ToString();
             }
             return e;
         }
@@ -109,7 +117,7 @@ namespace MPlayer
             {
                 if (!this.DesignMode)
                 {
-                    this.port = this.GetFreePort();
+                    this.port = this.getFreeTcpPort();
                     this.server = new Server(this.port);
                     if (!this.server.bOK)
                     {
@@ -187,13 +195,13 @@ namespace MPlayer
                 string e = this.GetConfig(7);
                 if (e != null)
                 {
-                    if (e.Equals(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(76)))
+                    if (e.Equals("0"))
                     {
-                        return new Playresultclass(PlayresultEnum.Complete, we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(88));
+                        return new Playresultclass(PlayresultEnum.Complete, "播放完成");
                     }
-                    if (e.Equals(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(82)))
+                    if (e.Equals("1"))
                     {
-                        return new Playresultclass(PlayresultEnum.Activeoff, we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(100));
+                        return new Playresultclass(PlayresultEnum.Activeoff, "主动关闭");
                     }
                 }
                 return new Playresultclass(PlayresultEnum.Playfails, e);
@@ -248,7 +256,7 @@ namespace MPlayer
                 this.isOpened = false;
                 this.axPlayer.Close();
             }
-            this.server.Clear();
+            this.server.ClientThreadAbort();
             if (!string.IsNullOrEmpty(Model.Url))
             {
                 if (this.openThread != null && this.openThread.IsAlive)
@@ -280,6 +288,48 @@ namespace MPlayer
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RunInBackground(Func work, Func completed) {
+            DelegateClass.StartFunc(this, work, completed);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void iZX5EldXm(object e) {
+            ((Player)e).Play();
+        }
+
+        private sealed class OpenWorker
+        {
+            public IDownloadModel Model;
+
+            public int top;
+
+            public Player Owner;
+
+            public void Run() {
+                this.Owner.Start(this.Model, this.top);
+            }
+        }
+
+        private sealed class AsyncOpenWorker
+        {
+            public IDownloadModel Model;
+
+            public int top;
+
+            public Player Owner;
+
+            public bool Initialization;
+
+            public void DoWork() {
+                this.Owner.Start(this.Model, this.top);
+            }
+
+            public void Completed() {
+                this.Initialization = true;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Pause() {
             this.axPlayer.Pause();
         }
@@ -302,17 +352,17 @@ namespace MPlayer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Floor(int Position) {
             StringBuilder e = new StringBuilder();
-            e.Append(Math.Floor(Convert.ToDouble(Position / 3600000)).ToString(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(112)));
-            e.Append(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(120));
-            e.Append(Math.Floor(Convert.ToDouble(Position % 3600000 / 60000)).ToString(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(112)));
-            e.Append(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(120));
-            e.Append((Position % 3600000 % 60000 / 1000).ToString(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(112)));
+            e.Append(Math.Floor(Convert.ToDouble(Position / 3600000)).ToString("00"));
+            e.Append(":");
+            e.Append(Math.Floor(Convert.ToDouble(Position % 3600000 / 60000)).ToString("00"));
+            e.Append(":");
+            e.Append((Position % 3600000 % 60000 / 1000).ToString("00"));
             return e.ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Aspectratiocustom(int VWidth, int VHeight) {
-            this.SetConfig(204, string.Format(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(126), VWidth, VHeight));
+            this.SetConfig(204, string.Format("{0};{1}", VWidth, VHeight));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace ModuleSupport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ModuleHandleResolver()
         {
-            InitializeInstance(this);
+            RuntimeSupport.InstanceInitializer.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

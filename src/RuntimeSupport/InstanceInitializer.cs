@@ -12,7 +12,7 @@ namespace RuntimeSupport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InstanceInitializer()
         {
-            InitializeInstance(this);
+            RuntimeSupport.InstanceInitializer.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -411,7 +411,7 @@ namespace MPlayer
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void axPlayer_OnOpenSucceeded(object e, EventArgs n)
 		{
-			Uq0gikRwl = true;
+			isOpened = true;
 			iZX5EldXm(this);
 			if (OUqBfZTim != null)
 			{

@@ -20,7 +20,7 @@ namespace MPlayer
                 {
                     try
                     {
-                        currentModel = Model;
+                        nextModel = Model;
                         Initialization = Model.Initialization();
                     }
                     catch (Exception)
@@ -31,26 +31,26 @@ namespace MPlayer
                     if(Initialization) break;
                 }
 
-            if (currentModel != Model) return;
+            if (nextModel != Model) return;
             if (!Initialization)
             {
                 if (Model.Dmode == Downloadmode.XunLiYunMode)
                 {
-                    if (OnError != null)
-                    OnError(this, new Exception("Subscriber required!"));
+                    if (W4qe0h8os != null)
+                    W4qe0h8os(this, new Exception("Subscriber required!"));
                     return;
                 }
                 XunLaiYunModel yunModel = new XunLaiYunModel(Model.MUri.ToString(), Downloadmode.XunLiYunMode, true);
                 yunModel.OnSpeed = Model.OnSpeed;
                 yunModel.SelectClearList = Model.SelectClearList;
                 yunModel.Issubtitle = Model.Issubtitle;
-                StartXunLaiYun(yunModel, top);
+                Open(yunModel, top);
                 return;
             }
-            playingModel = Model;
+            playModel = Model;
             if(Model.MUri.IsFile)
             {
-                axAPlayer1.Open(Model.MUri.LocalPath);
+                axPlayer.Open(Model.MUri.LocalPath);
             }
             else
             {
@@ -61,8 +61,8 @@ namespace MPlayer
                     StartPosition = top;
                 }
                 StringBuilder stringBuilder = new StringBuilder();
-                stringBuilder.Append("正在获取视频");
-                stringBuilder.Append(serverPort);
+                stringBuilder.Append("http://127.0.0.1:");
+                stringBuilder.Append(port);
                 stringBuilder.Append("/");
                 stringBuilder.Append(md5);
                 if (IsLocalBuffer)
@@ -81,21 +81,21 @@ namespace MPlayer
                             FileInfo cacheInfo = new FileInfo(cachefilename);
                             if (cacheInfo.Length >= Int32.MaxValue)
                             {
-                                XunLeiEvents(2202, "文件太大！");
+                                SetConfig(2202, "文件太大！");
                             }
                             else
                             {
-                                XunLeiEvents(2202, "缓存文件");
+                                SetConfig(2202, "缓存文件");
                             }
                         }
                         catch (Exception)
                         {
-                            XunLeiEvents(2202, "文件太大！");
+                            SetConfig(2202, "文件太大！");
                         }
                     }
                     else
                     {
-                        XunLeiEvents(2202, "缓存文件");
+                        SetConfig(2202, "缓存文件");
                     }
                     this.Cachefilename = cachefilename;
                 }
@@ -103,9 +103,9 @@ namespace MPlayer
                 {
                     this.Cachefilename = null;
                 }
-                axAPlayer1.Open(stringBuilder.ToString());
+                axPlayer.Open(stringBuilder.ToString());
             }
-            if (OnStartPlay != null) OnStartPlay(this, Model);
+            if (J9kjCfOnH != null) J9kjCfOnH(this, Model);
 
             }).Start();
 

@@ -137,7 +137,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(788), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("Open", ActiveXInvokeKind.MethodInvoke);
 			}
 			nmUXdIQqrL.Open(strUrl);
 		}
@@ -147,7 +147,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(800), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("Close", ActiveXInvokeKind.MethodInvoke);
 			}
 			InvokeClose(nmUXdIQqrL);
 		}
@@ -157,7 +157,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(814), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("Play", ActiveXInvokeKind.MethodInvoke);
 			}
 			InvokePlay(nmUXdIQqrL);
 		}
@@ -167,7 +167,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(826), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("Pause", ActiveXInvokeKind.MethodInvoke);
 			}
 			InvokePause(nmUXdIQqrL);
 		}
@@ -177,7 +177,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(840), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetVersion", ActiveXInvokeKind.MethodInvoke);
 			}
 			string value = nmUXdIQqrL.GetVersion();
 			return value;
@@ -188,7 +188,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(864), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("SetCustomLogo", ActiveXInvokeKind.MethodInvoke);
 			}
 			nmUXdIQqrL.SetCustomLogo(nLogo);
 		}
@@ -198,7 +198,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(894), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetState", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryState(nmUXdIQqrL);
 			return result;
@@ -209,7 +209,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(914), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetDuration", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryDuration(nmUXdIQqrL);
 			return result;
@@ -220,7 +220,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(940), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetPosition", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryPosition(nmUXdIQqrL);
 			return result;
@@ -231,7 +231,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(966), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("SetPosition", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = nmUXdIQqrL.SetPosition(nPosition);
 			return result;
@@ -242,7 +242,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(992), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetVideoWidth", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryVideoWidth(nmUXdIQqrL);
 			return result;
@@ -253,7 +253,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1022), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetVideoHeight", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryVideoHeight(nmUXdIQqrL);
 			return result;
@@ -264,7 +264,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1054), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetVolume", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryVolume(nmUXdIQqrL);
 			return result;
@@ -275,7 +275,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1076), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("SetVolume", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = nmUXdIQqrL.SetVolume(nVolume);
 			return result;
@@ -286,7 +286,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1098), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("IsSeeking", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryIsSeeking(nmUXdIQqrL);
 			return result;
@@ -297,7 +297,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1120), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetBufferProgress", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = QueryBufferProgress(nmUXdIQqrL);
 			return result;
@@ -308,7 +308,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1158), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("GetConfig", ActiveXInvokeKind.MethodInvoke);
 			}
 			string result = nmUXdIQqrL.GetConfig(nConfigId);
 			return result;
@@ -319,7 +319,7 @@ namespace AxAPlayer3Lib
 		{
 			if (nmUXdIQqrL == null)
 			{
-				throw new InvalidActiveXStateException(we0HQI7M6LLU8KieOs.S2qM5AOeX2sWjZa87P.Q2iMabYtYT(1180), ActiveXInvokeKind.MethodInvoke);
+				throw new InvalidActiveXStateException("SetConfig", ActiveXInvokeKind.MethodInvoke);
 			}
 			int result = nmUXdIQqrL.SetConfig(nConfigId, strValue);
 			return result;
@@ -330,7 +330,7 @@ namespace AxAPlayer3Lib
 			try
 			{
 				GYEX8r6SXA = new AxPlayerEventMulticaster(this);
-				P1lXstv2Mv = new ConnectionPointCookie(nmUXdIQqrL, GYEX8r6SXA, TypeFromHandle(ResolveTypeHandle(33554475)));
+				P1lXstv2Mv = new ConnectionPointCookie(nmUXdIQqrL, GYEX8r6SXA, typeof(APlayer3Lib._IPlayerEvents));
 			}
 			catch (Exception)
 			{
@@ -490,7 +490,7 @@ namespace AxAPlayer3Lib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RuntimeTypeHandle ResolveTypeHandle(int token)
 		{
-			return sHfRTnn9MZO2YJ4xQT.dDa5oIfUqfZTimZbwQ.LdyT8m5MdjmS8(token);
+			return ModuleSupport.ModuleHandleResolver.ResolveTypeHandle(token);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Type TypeFromHandle(RuntimeTypeHandle e)

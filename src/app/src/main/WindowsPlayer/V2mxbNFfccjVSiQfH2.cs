@@ -489,4 +489,21 @@ internal sealed partial class V2mxbNFfccjVSiQfH2 :
       }
     }
   }
+
+  public void Finalize()
+  {
+    lock (this)
+    {
+      if (m_ConnectionPoint != null)
+      {
+        foreach (_IPlayerEvents_SinkHelper sink in (ArrayList)m_EventSinkList)
+        {
+          ((IConnectionPoint)m_ConnectionPoint).Unadvise(sink.m_dwCookie);
+        }
+        Marshal.ReleaseComObject(m_ConnectionPoint);
+        m_ConnectionPoint = null;
+        m_EventSinkList = null;
+      }
+    }
+  }
 }

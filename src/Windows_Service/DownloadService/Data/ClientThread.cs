@@ -99,13 +99,13 @@ namespace MPlayer
 
             try
             {
-                if (request.Substring(0, 3) == "")
+                if (request.Substring(0, 3) == "GET")
                 {
-                    Match match = Regex.Match(request, "");
+                    Match match = Regex.Match(request, "GET /(?<md5>[^ ]*) HTTP/1.1");
                     if (match.Success)
-                        _requestMd5 = match.Groups[""].Value.Trim();
+                        _requestMd5 = match.Groups["md5"].Value.Trim();
                 }
-                else if (request.Substring(0, 5) == "")
+                else if (request.Substring(0, 5) == "Range")
                 {
                     ParseRange(request);
                 }
@@ -123,23 +123,23 @@ namespace MPlayer
         {
             _requestString = request;
 
-            if (request.Contains(""))
+            if (request.Contains("bytes="))
             {
-                Match startMatch = Regex.Match(request, "");
+                Match startMatch = Regex.Match(request, "bytes=(?<start>[0-9]+)-");
                 if (startMatch.Success)
                 {
-                    string start = startMatch.Groups[""].Value;
+                    string start = startMatch.Groups["start"].Value;
                     if (!String.IsNullOrEmpty(start))
                         _requestStart = long.Parse(start);
                 }
             }
 
-            if (request.Contains(""))
+            if (request.Contains("-"))
             {
-                Match endMatch = Regex.Match(request, "");
+                Match endMatch = Regex.Match(request, "-(?<end>[0-9]+)");
                 if (endMatch.Success)
                 {
-                    string end = endMatch.Groups[""].Value;
+                    string end = endMatch.Groups["end"].Value;
                     if (!String.IsNullOrEmpty(end))
                         _requestEnd = long.Parse(end);
                 }
@@ -330,16 +330,16 @@ namespace MPlayer
         private static string BuildResponseHeader(int statusCode, string extraHeaders, long contentLength, bool keepAlive)
         {
             StringBuilder header = new StringBuilder();
-            header.Append(String.Concat("", statusCode, "", HttpWorkerRequest.GetStatusDescription(statusCode), ""));
-            header.Append("");
-            header.Append("" + DateTime.Now.ToUniversalTime().ToString("", DateTimeFormatInfo.InvariantInfo) + "");
+            header.Append(String.Concat("HTTP/1.1 ", statusCode, " ", HttpWorkerRequest.GetStatusDescription(statusCode), "\r\n"));
+            header.Append("Accept-Ranges: bytes\r\n");
+            header.Append("Date: " + DateTime.Now.ToUniversalTime().ToString("r", DateTimeFormatInfo.InvariantInfo) + "\r\n");
             if (contentLength >= 0)
-                header.Append("" + contentLength + "");
+                header.Append("Content-Length: " + contentLength + "\r\n");
             if (extraHeaders != null)
                 header.Append(extraHeaders);
             if (!keepAlive)
-                header.Append("");
-            header.Append("");
+                header.Append("Connection: close\r\n");
+            header.Append("\r\n");
             return header.ToString();
         }
 

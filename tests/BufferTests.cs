@@ -14,14 +14,6 @@ public class BufferTests
         return Path.Combine(Path.GetTempPath(), "mplayer-buffer-" + Guid.NewGuid().ToString("N"));
     }
 
-    private static void OpenAndPlay(Player player, string url)
-    {
-        bool playing = false;
-        player.OnPlaysuccess += (s, e) => playing = true;
-        player.Open(new HttpBaseModel(url), 0);
-        Pump.Until(() => playing);
-    }
-
     [Fact]
     public void StreamedMediaIsCachedUnderLocalBufferPath()
     {
@@ -32,7 +24,7 @@ public class BufferTests
             string folder = NewFolder();
             player.IsLocalBuffer = true;
             player.LocalBufferPath = folder;
-            OpenAndPlay(player, origin.Url);
+            window.OpenAndPlay(origin.Url);
 
             string md5 = Server.StreamMd5(origin.Url + 48000);
             Assert.Equal(folder + "\\" + md5, player.Cachefilename);
@@ -54,13 +46,13 @@ public class BufferTests
             player.LocalBufferPath = folder;
 
             player.ClearBufferfileLength = 100000;
-            OpenAndPlay(player, origin.Url);
+            window.OpenAndPlay(origin.Url);
             player.Close();
             Thread.Sleep(500);
             Assert.Single(Directory.GetFiles(folder));
 
             player.ClearBufferfileLength = 40000;
-            OpenAndPlay(player, origin.Url);
+            window.OpenAndPlay(origin.Url);
             player.Close();
             Pump.Until(() => Directory.GetFiles(folder).Length == 0);
         }

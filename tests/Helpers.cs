@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using DownloadService;
 using MPlayer;
 
 // A shown form holding a Player whose relay is started, as a program places it.
@@ -18,6 +19,15 @@ internal sealed class PlayerWindow : IDisposable
         Form.Controls.Add(Player);
         Form.Show();
         Player.ServerStart();
+    }
+
+    // Opens the media through an HttpBaseModel and waits until it plays.
+    public void OpenAndPlay(string url)
+    {
+        bool playing = false;
+        Player.OnPlaysuccess += (s, e) => playing = true;
+        Player.Open(new HttpBaseModel(url), 0);
+        Pump.Until(() => playing);
     }
 
     public void Dispose()

@@ -21,14 +21,6 @@ public class PlaybackTests
         return file;
     }
 
-    private static void OpenAndPlay(Player player, string url)
-    {
-        bool playing = false;
-        player.OnPlaysuccess += (s, e) => playing = true;
-        player.Open(new HttpBaseModel(url), 0);
-        Pump.Until(() => playing);
-    }
-
     [Fact]
     public void OpensAndPlaysALocalFileToItsEnd()
     {
@@ -42,7 +34,7 @@ public class PlaybackTests
             player.OnOpenSucceeded += (s, e) => opened = true;
             player.Playbackends += (s, e) => result = player.Playresult;
 
-            OpenAndPlay(player, MediaFile(32000));
+            window.OpenAndPlay(MediaFile(32000));
             Assert.True(opened);
             Assert.Equal(32000, player.Filesize);
             Assert.Equal(2000, player.Duration);
@@ -61,7 +53,7 @@ public class PlaybackTests
         using (PlayerWindow window = new PlayerWindow())
         {
             Player player = window.Player;
-            OpenAndPlay(player, MediaFile(160000));
+            window.OpenAndPlay(MediaFile(160000));
 
             player.Pause();
             Assert.Equal(PlayState.PS_PAUSED, player.State);
@@ -97,7 +89,7 @@ public class PlaybackTests
         {
             List<int> percents = new List<int>();
             window.Player.OnBuffer += (s, e) => percents.Add(e.NPercent);
-            OpenAndPlay(window.Player, MediaFile(1000000));
+            window.OpenAndPlay(MediaFile(1000000));
             Assert.True(percents.Count > 1);
             Assert.Equal(percents.OrderBy(p => p), percents);
             Assert.Equal(100, percents.Last());

@@ -168,12 +168,15 @@ namespace APlayer3Lib
 		// Ends the media: its result in config 7, then CLOSING and READY.
 		private void End(string result)
 		{
+			int oldState;
 			lock (this)
 			{
-				if (this.state == 0 || this.state == 6)
+				oldState = this.state;
+				if (oldState == 0 || oldState == 6)
 				{
 					return;
 				}
+				this.state = 6;
 				this.config[7] = result;
 				this.opening++;
 				this.opened = false;
@@ -184,7 +187,7 @@ namespace APlayer3Lib
 			{
 				reading.Close();
 			}
-			this.SetState(6);
+			this.Raise(s => s.OnStateChanged(oldState, 6));
 			this.SetState(0);
 		}
 

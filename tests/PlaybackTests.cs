@@ -124,7 +124,7 @@ public class PlaybackTests
             player.MouseUp += (s, e) => seen.Add("MouseUp " + e.Button);
             player.MouseClick += (s, e) => seen.Add("MouseClick " + e.Button + " " + e.X + "," + e.Y);
             player.MouseDoubleClick += (s, e) => seen.Add("MouseDoubleClick " + e.Button);
-            player.MouseWheel += (s, e) => seen.Add("MouseWheel");
+            player.MouseWheel += (s, e) => seen.Add("MouseWheel " + e.Button + " " + e.Delta);
             player.KeyDown += (s, e) => seen.Add("KeyDown " + e.KeyCode);
             player.KeyUp += (s, e) => seen.Add("KeyUp " + e.KeyCode);
             player.KeyPress += (s, e) => seen.Add("KeyPress " + e.KeyChar);
@@ -140,13 +140,14 @@ public class PlaybackTests
             Xdotool("click --repeat 2 --delay 50 3");
             Pump.Until(() => seen.Contains("MouseDoubleClick Right"));
             Xdotool("click 4");
-            Pump.Until(() => seen.Contains("MouseWheel"));
+            Pump.Until(() => seen.Contains("MouseWheel None 120"));
             Xdotool("key a");
             Pump.Until(() => seen.Contains("KeyUp A"));
             Assert.Contains("MouseDown Left", seen);
             Assert.Contains("MouseUp Left", seen);
             Assert.Contains("KeyDown A", seen);
             Assert.Contains("KeyPress a", seen);
+            Assert.All(seen.Where(e => e.StartsWith("MouseWheel")), e => Assert.Equal("MouseWheel None 120", e));
             Assert.True(messages >= seen.Count);
         }
     }

@@ -399,7 +399,7 @@ namespace MPlayer
 				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Middle, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
 				break;
 			case 522:
-				OnMouseWheel(new MouseEventArgs(MouseButtons.Middle, 0, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, LOWORD(n.lParam), HIWORD(n.lParam), HIWORD(n.wParam)));
 				break;
 			}
 			if (cAStaTFOm != null)

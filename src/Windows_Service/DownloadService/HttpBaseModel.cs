@@ -56,14 +56,18 @@ namespace DownloadService
         }
 
         /// <summary>
-        /// Opens the bytes start..end of the media
+        /// Opens the media at byte start; an http:// source ends at byte end
         /// </summary>
         public virtual object GetResponseStream(long start, long end)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(this.MUri);
-            request.AddRange(start, end);
+            WebRequest request = WebRequest.Create(this.MUri);
+            if (request is HttpWebRequest)
+                ((HttpWebRequest)request).AddRange(start, end);
             this._response = request.GetResponse();
-            return this._response.GetResponseStream();
+            Stream stream = this._response.GetResponseStream();
+            if (this.MUri.IsFile)
+                stream.Seek(start, SeekOrigin.Begin);
+            return stream;
         }
 
         public virtual void Abort()

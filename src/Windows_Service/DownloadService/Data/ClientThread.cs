@@ -78,7 +78,7 @@ namespace MPlayer
 
             CloseSocket(TcpSocket);
             InUse = false;
-            if (_downloadModel.OnSpeed != null)
+            if (_downloadModel != null && _downloadModel.OnSpeed != null)
                 _downloadModel.OnSpeed(0);
             if (_downloadModel != null)
                 _downloadModel.Abort();
@@ -183,6 +183,7 @@ namespace MPlayer
             {
                 _downloadModel.Abort();
                 _clientStream = (Stream)_downloadModel.GetResponseStream(bytesReceived, _requestEnd);
+                SendResponseHeader();
             }
             catch (Exception)
             {
@@ -191,8 +192,6 @@ namespace MPlayer
 
             if (streamOpened)
             {
-                SendResponseHeader();
-
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
                 while (bytesReceived <= _requestEnd && TcpSocket.Connected)
@@ -203,13 +202,13 @@ namespace MPlayer
                         int bytesRead = 0;
                         try
                         {
-                            bytesRead = _clientStream.Read(data, 0, bufLen);
+                            bytesRead = _clientStream.Read(data, 0, (int)Math.Min(bufLen, _requestEnd - bytesReceived + 1));
                         }
                         catch (Exception)
                         {
                             _downloadModel.Abort();
                             _clientStream = (Stream)_downloadModel.GetResponseStream(bytesReceived, _requestEnd);
-                            bytesRead = _clientStream.Read(data, 0, bufLen);
+                            bytesRead = _clientStream.Read(data, 0, (int)Math.Min(bufLen, _requestEnd - bytesReceived + 1));
                         }
 
 
@@ -232,11 +231,11 @@ namespace MPlayer
                         if (count < bytesRead)
                             break;
 
+                        bytesReceived += bytesRead;
                         if (_downloadModel.OnSpeed != null)
                         {
                             //回调进度条
                             int t = (int)sw.Elapsed.TotalSeconds;
-                            bytesReceived += bytesRead;
                             totalTransferSize += bytesRead;
                             if (t - sentCount >= 1)
                             {
@@ -320,9 +319,9 @@ namespace MPlayer
         {
             string header = null;
             if (_requestStart != 0)
-                header = BuildResponseHeader(206, null, _downloadModel.Length - _requestStart, true);
+                header = BuildResponseHeader(206, "Content-Range: bytes " + _requestStart + "-" + _requestEnd + "/" + _downloadModel.Length + "\r\n", _requestEnd - _requestStart + 1, true);
             else
-                header = BuildResponseHeader(200, null, _downloadModel.Length, true);
+                header = BuildResponseHeader(200, null, _requestEnd + 1, true);
 
             TcpSocket.Send(Encoding.Default.GetBytes(header));
         }
@@ -364,7 +363,7 @@ namespace MPlayer
         /// </summary>
         ~ClientThread()
         {
-            Dispose();
+            Abort();
         }
 
         internal void Abort()
@@ -378,7 +377,8 @@ namespace MPlayer
                         CloseSocket(TcpSocket);
                     }
                     CloseClientStream();
-                    _downloadModel.Abort();
+                    if (_downloadModel != null)
+                        _downloadModel.Abort();
                     _workingThread.Abort();
                 }
             }

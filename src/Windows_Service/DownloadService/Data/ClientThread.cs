@@ -200,15 +200,16 @@ namespace MPlayer
                     {
                         // Read from server
                         int bytesRead = 0;
+                        int readLen = (int)Math.Min(bufLen, _requestEnd - bytesReceived + 1);
                         try
                         {
-                            bytesRead = _clientStream.Read(data, 0, (int)Math.Min(bufLen, _requestEnd - bytesReceived + 1));
+                            bytesRead = _clientStream.Read(data, 0, readLen);
                         }
                         catch (Exception)
                         {
                             _downloadModel.Abort();
                             _clientStream = (Stream)_downloadModel.GetResponseStream(bytesReceived, _requestEnd);
-                            bytesRead = _clientStream.Read(data, 0, (int)Math.Min(bufLen, _requestEnd - bytesReceived + 1));
+                            bytesRead = _clientStream.Read(data, 0, readLen);
                         }
 
 

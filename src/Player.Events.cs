@@ -19,25 +19,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, SeekCompletedEvent> action = KbwZQnHfR;
+				Action<object, SeekCompletedEvent> action = onSeekCompleted;
 				Action<object, SeekCompletedEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, SeekCompletedEvent> value2 = (Action<object, SeekCompletedEvent>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref KbwZQnHfR, value2, action2);
+					action = Interlocked.CompareExchange(ref onSeekCompleted, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, SeekCompletedEvent> action = KbwZQnHfR;
+				Action<object, SeekCompletedEvent> action = onSeekCompleted;
 				Action<object, SeekCompletedEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, SeekCompletedEvent> value2 = (Action<object, SeekCompletedEvent>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref KbwZQnHfR, value2, action2);
+					action = Interlocked.CompareExchange(ref onSeekCompleted, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -50,25 +50,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, BufferEvent> action = ln9YMZO2Y;
+				Action<object, BufferEvent> action = onBuffer;
 				Action<object, BufferEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, BufferEvent> value2 = (Action<object, BufferEvent>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref ln9YMZO2Y, value2, action2);
+					action = Interlocked.CompareExchange(ref onBuffer, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, BufferEvent> action = ln9YMZO2Y;
+				Action<object, BufferEvent> action = onBuffer;
 				Action<object, BufferEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, BufferEvent> value2 = (Action<object, BufferEvent>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref ln9YMZO2Y, value2, action2);
+					action = Interlocked.CompareExchange(ref onBuffer, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -81,25 +81,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, EventArgs> action = h4xqQTK9X;
+				Action<object, EventArgs> action = onVideoSizeChanged;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref h4xqQTK9X, value2, action2);
+					action = Interlocked.CompareExchange(ref onVideoSizeChanged, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, EventArgs> action = h4xqQTK9X;
+				Action<object, EventArgs> action = onVideoSizeChanged;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref h4xqQTK9X, value2, action2);
+					action = Interlocked.CompareExchange(ref onVideoSizeChanged, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -112,25 +112,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, DownloadCodecEvent> action = YSl9XsRk1;
+				Action<object, DownloadCodecEvent> action = onDownloadCodec;
 				Action<object, DownloadCodecEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, DownloadCodecEvent> value2 = (Action<object, DownloadCodecEvent>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref YSl9XsRk1, value2, action2);
+					action = Interlocked.CompareExchange(ref onDownloadCodec, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, DownloadCodecEvent> action = YSl9XsRk1;
+				Action<object, DownloadCodecEvent> action = onDownloadCodec;
 				Action<object, DownloadCodecEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, DownloadCodecEvent> value2 = (Action<object, DownloadCodecEvent>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref YSl9XsRk1, value2, action2);
+					action = Interlocked.CompareExchange(ref onDownloadCodec, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -143,25 +143,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, EventEvent> action = SJtyDloxP;
+				Action<object, EventEvent> action = onEvent;
 				Action<object, EventEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventEvent> value2 = (Action<object, EventEvent>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref SJtyDloxP, value2, action2);
+					action = Interlocked.CompareExchange(ref onEvent, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, EventEvent> action = SJtyDloxP;
+				Action<object, EventEvent> action = onEvent;
 				Action<object, EventEvent> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventEvent> value2 = (Action<object, EventEvent>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref SJtyDloxP, value2, action2);
+					action = Interlocked.CompareExchange(ref onEvent, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -174,25 +174,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, EventArgs> action = OFpIi6nKG;
+				Action<object, EventArgs> action = onPlaysuccess;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref OFpIi6nKG, value2, action2);
+					action = Interlocked.CompareExchange(ref onPlaysuccess, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, EventArgs> action = OFpIi6nKG;
+				Action<object, EventArgs> action = onPlaysuccess;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref OFpIi6nKG, value2, action2);
+					action = Interlocked.CompareExchange(ref onPlaysuccess, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -205,25 +205,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, EventArgs> action = jOfWEadQb;
+				Action<object, EventArgs> action = playbackends;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref jOfWEadQb, value2, action2);
+					action = Interlocked.CompareExchange(ref playbackends, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, EventArgs> action = jOfWEadQb;
+				Action<object, EventArgs> action = playbackends;
 				Action<object, EventArgs> action2;
 				do
 				{
 					action2 = action;
 					Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref jOfWEadQb, value2, action2);
+					action = Interlocked.CompareExchange(ref playbackends, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -236,25 +236,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, Exception> action = W4qe0h8os;
+				Action<object, Exception> action = onPlayException;
 				Action<object, Exception> action2;
 				do
 				{
 					action2 = action;
 					Action<object, Exception> value2 = (Action<object, Exception>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref W4qe0h8os, value2, action2);
+					action = Interlocked.CompareExchange(ref onPlayException, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, Exception> action = W4qe0h8os;
+				Action<object, Exception> action = onPlayException;
 				Action<object, Exception> action2;
 				do
 				{
 					action2 = action;
 					Action<object, Exception> value2 = (Action<object, Exception>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref W4qe0h8os, value2, action2);
+					action = Interlocked.CompareExchange(ref onPlayException, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -267,25 +267,25 @@ namespace MPlayer
 		{
 			add
 			{
-				Action<object, IDownloadModel> action = J9kjCfOnH;
+				Action<object, IDownloadModel> action = onModelanalysiscomplete;
 				Action<object, IDownloadModel> action2;
 				do
 				{
 					action2 = action;
 					Action<object, IDownloadModel> value2 = (Action<object, IDownloadModel>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref J9kjCfOnH, value2, action2);
+					action = Interlocked.CompareExchange(ref onModelanalysiscomplete, value2, action2);
 				}
 				while ((object)action != action2);
 			}
 			remove
 			{
-				Action<object, IDownloadModel> action = J9kjCfOnH;
+				Action<object, IDownloadModel> action = onModelanalysiscomplete;
 				Action<object, IDownloadModel> action2;
 				do
 				{
 					action2 = action;
 					Action<object, IDownloadModel> value2 = (Action<object, IDownloadModel>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref J9kjCfOnH, value2, action2);
+					action = Interlocked.CompareExchange(ref onModelanalysiscomplete, value2, action2);
 				}
 				while ((object)action != action2);
 			}
@@ -294,27 +294,27 @@ namespace MPlayer
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void axPlayer_OnBuffer(object e, _IPlayerEvents_OnBufferEvent n)
 		{
-			if (ln9YMZO2Y != null)
+			if (onBuffer != null)
 			{
-				ln9YMZO2Y(this, new BufferEvent(n.nPercent));
+				onBuffer(this, new BufferEvent(n.nPercent));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void axPlayer_OnDownloadCodec(object e, _IPlayerEvents_OnDownloadCodecEvent n)
 		{
-			if (YSl9XsRk1 != null)
+			if (onDownloadCodec != null)
 			{
-				YSl9XsRk1(this, new DownloadCodecEvent(n.strCodecPath));
+				onDownloadCodec(this, new DownloadCodecEvent(n.strCodecPath));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void axPlayer_OnEvent(object e, _IPlayerEvents_OnEventEvent n)
 		{
-			if (SJtyDloxP != null)
+			if (onEvent != null)
 			{
-				SJtyDloxP(this, new EventEvent(n.nEventCode, n.nEventParam));
+				onEvent(this, new EventEvent(n.nEventCode, n.nEventParam));
 			}
 		}
 
@@ -402,9 +402,9 @@ namespace MPlayer
 				OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, LOWORD(n.lParam), HIWORD(n.lParam), HIWORD(n.wParam)));
 				break;
 			}
-			if (cAStaTFOm != null)
+			if (onMessage != null)
 			{
-				cAStaTFOm(this, new MessageEvent(n.nMessage, n.wParam, n.lParam));
+				onMessage(this, new MessageEvent(n.nMessage, n.wParam, n.lParam));
 			}
 		}
 
@@ -412,19 +412,19 @@ namespace MPlayer
 		private void axPlayer_OnOpenSucceeded(object e, EventArgs n)
 		{
 			isOpened = true;
-			iZX5EldXm(this);
-			if (OUqBfZTim != null)
+			InvokePlay(this);
+			if (onOpenSucceeded != null)
 			{
-				OUqBfZTim(this, n);
+				onOpenSucceeded(this, n);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void axPlayer_OnSeekCompleted(object e, _IPlayerEvents_OnSeekCompletedEvent n)
 		{
-			if (KbwZQnHfR != null)
+			if (onSeekCompleted != null)
 			{
-				KbwZQnHfR(this, new SeekCompletedEvent(n.nPosition));
+				onSeekCompleted(this, new SeekCompletedEvent(n.nPosition));
 			}
 		}
 	}

@@ -23,11 +23,11 @@ namespace MPlayer
         {
             get
             {
-                return this.gw4pswXeD;
+                return this.isClearBufferfile;
             }
             set
             {
-                this.gw4pswXeD = value;
+                this.isClearBufferfile = value;
             }
         }
 
@@ -368,26 +368,26 @@ namespace MPlayer
             add
             {
                 Action<object, MessageEvent> action;
-                Action<object, MessageEvent> onMessage = this.cAStaTFOm;
+                Action<object, MessageEvent> current = this.onMessage;
                 do
                 {
-                    action = onMessage;
+                    action = current;
                     Action<object, MessageEvent> value2 = (Action<object, MessageEvent>)Delegate.Combine(action, value);
-                    onMessage = Interlocked.CompareExchange<Action<object, MessageEvent>>(ref this.cAStaTFOm, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, MessageEvent>>(ref this.onMessage, value2, action);
                 }
-                while (onMessage != action);
+                while (current != action);
             }
             remove
             {
                 Action<object, MessageEvent> action;
-                Action<object, MessageEvent> onMessage = this.cAStaTFOm;
+                Action<object, MessageEvent> current = this.onMessage;
                 do
                 {
-                    action = onMessage;
+                    action = current;
                     Action<object, MessageEvent> value2 = (Action<object, MessageEvent>)Delegate.Remove(action, value);
-                    onMessage = Interlocked.CompareExchange<Action<object, MessageEvent>>(ref this.cAStaTFOm, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, MessageEvent>>(ref this.onMessage, value2, action);
                 }
-                while (onMessage != action);
+                while (current != action);
             }
         }
 
@@ -399,26 +399,26 @@ namespace MPlayer
             add
             {
                 Action<object, StateChangedEvent> action;
-                Action<object, StateChangedEvent> onStateChanged = this.GQBEFDa5o;
+                Action<object, StateChangedEvent> current = this.onStateChanged;
                 do
                 {
-                    action = onStateChanged;
+                    action = current;
                     Action<object, StateChangedEvent> value2 = (Action<object, StateChangedEvent>)Delegate.Combine(action, value);
-                    onStateChanged = Interlocked.CompareExchange<Action<object, StateChangedEvent>>(ref this.GQBEFDa5o, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, StateChangedEvent>>(ref this.onStateChanged, value2, action);
                 }
-                while (onStateChanged != action);
+                while (current != action);
             }
             remove
             {
                 Action<object, StateChangedEvent> action;
-                Action<object, StateChangedEvent> onStateChanged = this.GQBEFDa5o;
+                Action<object, StateChangedEvent> current = this.onStateChanged;
                 do
                 {
-                    action = onStateChanged;
+                    action = current;
                     Action<object, StateChangedEvent> value2 = (Action<object, StateChangedEvent>)Delegate.Remove(action, value);
-                    onStateChanged = Interlocked.CompareExchange<Action<object, StateChangedEvent>>(ref this.GQBEFDa5o, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, StateChangedEvent>>(ref this.onStateChanged, value2, action);
                 }
-                while (onStateChanged != action);
+                while (current != action);
             }
         }
 
@@ -430,26 +430,26 @@ namespace MPlayer
             add
             {
                 Action<object, EventArgs> action;
-                Action<object, EventArgs> onOpenSucceeded = this.OUqBfZTim;
+                Action<object, EventArgs> current = this.onOpenSucceeded;
                 do
                 {
-                    action = onOpenSucceeded;
+                    action = current;
                     Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Combine(action, value);
-                    onOpenSucceeded = Interlocked.CompareExchange<Action<object, EventArgs>>(ref this.OUqBfZTim, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, EventArgs>>(ref this.onOpenSucceeded, value2, action);
                 }
-                while (onOpenSucceeded != action);
+                while (current != action);
             }
             remove
             {
                 Action<object, EventArgs> action;
-                Action<object, EventArgs> onOpenSucceeded = this.OUqBfZTim;
+                Action<object, EventArgs> current = this.onOpenSucceeded;
                 do
                 {
-                    action = onOpenSucceeded;
+                    action = current;
                     Action<object, EventArgs> value2 = (Action<object, EventArgs>)Delegate.Remove(action, value);
-                    onOpenSucceeded = Interlocked.CompareExchange<Action<object, EventArgs>>(ref this.OUqBfZTim, value2, action);
+                    current = Interlocked.CompareExchange<Action<object, EventArgs>>(ref this.onOpenSucceeded, value2, action);
                 }
-                while (onOpenSucceeded != action);
+                while (current != action);
             }
         }
 

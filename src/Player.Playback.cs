@@ -24,39 +24,39 @@ namespace MPlayer
 
         private Thread openThread;
 
-        private string QiUsNRFDK;
+        private string localBufferPath;
 
-        private Action<object, MessageEvent> cAStaTFOm;
+        private Action<object, MessageEvent> onMessage;
 
-        private Action<object, StateChangedEvent> GQBEFDa5o;
+        private Action<object, StateChangedEvent> onStateChanged;
 
-        private Action<object, EventArgs> OUqBfZTim;
+        private Action<object, EventArgs> onOpenSucceeded;
 
-        private Action<object, SeekCompletedEvent> KbwZQnHfR;
+        private Action<object, SeekCompletedEvent> onSeekCompleted;
 
-        private Action<object, BufferEvent> ln9YMZO2Y;
+        private Action<object, BufferEvent> onBuffer;
 
-        private Action<object, EventArgs> h4xqQTK9X;
+        private Action<object, EventArgs> onVideoSizeChanged;
 
-        private Action<object, DownloadCodecEvent> YSl9XsRk1;
+        private Action<object, DownloadCodecEvent> onDownloadCodec;
 
-        private Action<object, EventEvent> SJtyDloxP;
+        private Action<object, EventEvent> onEvent;
 
-        private Action<object, EventArgs> OFpIi6nKG;
+        private Action<object, EventArgs> onPlaysuccess;
 
-        private Action<object, EventArgs> jOfWEadQb;
+        private Action<object, EventArgs> playbackends;
 
-        private Action<object, Exception> W4qe0h8os;
+        private Action<object, Exception> onPlayException;
 
-        private Action<object, IDownloadModel> J9kjCfOnH;
+        private Action<object, IDownloadModel> onModelanalysiscomplete;
 
-        private bool FIwdknwRi;
+        private bool playSucceeded;
 
-        private ThreadStart aOcLWKJFe;
+        private ThreadStart clearBufferFolderStart;
 
-        private IContainer qlKKnA9bZ;
+        private IContainer components;
 
-        private System.Windows.Forms.Timer lyt3sF4EM;
+        private System.Windows.Forms.Timer timer;
 
         private bool timerFlag;
 
@@ -66,11 +66,11 @@ namespace MPlayer
 
         private AxAPlayer3Lib.AxPlayer axPlayer;
 
-        private bool gw4pswXeD;
+        private bool isClearBufferfile;
 
-        private bool GdMmUmC3a;
+        private bool isLocalBuffer;
 
-        private long HA5ujEyro;
+        private long clearBufferfileLength;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Player() {
@@ -293,7 +293,7 @@ namespace MPlayer
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void iZX5EldXm(object e) {
+        internal static void InvokePlay(object e) {
             ((Player)e).Play();
         }
 

@@ -477,11 +477,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return this.GdMmUmC3a;
+				return this.isLocalBuffer;
 			}
 			set
 			{
-				this.GdMmUmC3a = value;
+				this.isLocalBuffer = value;
 			}
 		}
 		[Browsable(false)]
@@ -491,20 +491,20 @@ namespace MPlayer
 		{
 			get
 			{
-				if (this.QiUsNRFDK == null)
+				if (this.localBufferPath == null)
 				{
 					string text = AppDomain.CurrentDomain.BaseDirectory;
 					if (text.Substring(text.Length - 1) != "\\")
 					{
 						text = text + "\\";
 					}
-					this.QiUsNRFDK = text + "Buffer";
+					this.localBufferPath = text + "Buffer";
 				}
-				return this.QiUsNRFDK;
+				return this.localBufferPath;
 			}
 			set
 			{
-				this.QiUsNRFDK = value;
+				this.localBufferPath = value;
 			}
 		}
 		[Browsable(false)]
@@ -538,11 +538,11 @@ namespace MPlayer
 		{
 			get
 			{
-				return this.HA5ujEyro;
+				return this.clearBufferfileLength;
 			}
 			set
 			{
-				this.HA5ujEyro = value;
+				this.clearBufferfileLength = value;
 			}
 		}
 	}

@@ -36,8 +36,8 @@ namespace MPlayer
             {
                 if (Model.Dmode == Downloadmode.XunLiYunMode)
                 {
-                    if (W4qe0h8os != null)
-                    W4qe0h8os(this, new Exception("Subscriber required!"));
+                    if (onPlayException != null)
+                    onPlayException(this, new Exception("Subscriber required!"));
                     return;
                 }
                 XunLaiYunModel yunModel = new XunLaiYunModel(Model.MUri.ToString(), Downloadmode.XunLiYunMode, true);
@@ -105,7 +105,7 @@ namespace MPlayer
                 }
                 axPlayer.Open(stringBuilder.ToString());
             }
-            if (J9kjCfOnH != null) J9kjCfOnH(this, Model);
+            if (onModelanalysiscomplete != null) onModelanalysiscomplete(this, Model);
 
             }).Start();
 

@@ -22,17 +22,17 @@ namespace MPlayer
 {
     	public partial class Player : UserControl , IPlayerEvents
     {
-        	private void onStateChanged(object o, _IPlayerEvents_OnStateChangedEvent e)
+        	private void axPlayer_OnStateChanged(object o, _IPlayerEvents_OnStateChangedEvent e)
         {
             		if (e.nNewState == 5)
             {
                 		if (isOpened)
                 {
                     			isOpened = false;
-                    			FIwdknwRi = true;
-                    			if (OFpIi6nKG != null)
+                    			playSucceeded = true;
+                    			if (onPlaysuccess != null)
                     {
-                        				OFpIi6nKG(this, EventArgs.Empty);
+                        				onPlaysuccess(this, EventArgs.Empty);
                         				
                     }
                     			
@@ -43,27 +43,27 @@ namespace MPlayer
             {
                 		server.ClientThreadAbort();
                 		playModel.Stop();
-                		if (FIwdknwRi && jOfWEadQb != null)
+                		if (playSucceeded && playbackends != null)
                 {
-                    			jOfWEadQb(this, new EventArgs());
+                    			playbackends(this, new EventArgs());
                     			
                 }
-                		if (IsClearBufferfile && QiUsNRFDK != null && Directory.Exists(QiUsNRFDK))
+                		if (IsClearBufferfile && localBufferPath != null && Directory.Exists(localBufferPath))
                 {
-                    			if (aOcLWKJFe == null)
+                    			if (clearBufferFolderStart == null)
                     {
-                        				aOcLWKJFe = new ThreadStart(ClearBufferFolder);
+                        				clearBufferFolderStart = new ThreadStart(ClearBufferFolder);
                         				
                     }
-                    			aOcLWKJFe.BeginInvoke(null, null);
+                    			clearBufferFolderStart.BeginInvoke(null, null);
                     			
                 }
                 		playModel = null;
                 
             }
-            		if (GQBEFDa5o != null)
+            		if (onStateChanged != null)
             {
-                			GQBEFDa5o(this, new StateChangedEvent(e.nOldState, (PlayState)e.nNewState));
+                			onStateChanged(this, new StateChangedEvent(e.nOldState, (PlayState)e.nNewState));
                 			
             }
             		
@@ -73,7 +73,7 @@ namespace MPlayer
         {
             		DirectoryInfo di;
             		Int64 iLength;
-            		di = new DirectoryInfo(QiUsNRFDK);
+            		di = new DirectoryInfo(localBufferPath);
             		iLength = GetFileLength(di);
             		if (iLength > ClearBufferfileLength)
             {
@@ -115,11 +115,11 @@ namespace MPlayer
             		
         }
 
-        	private void onVideoSizeChanged(object sender, EventArgs e)
+        	private void axPlayer_OnVideoSizeChanged(object sender, EventArgs e)
         {
-            		if (h4xqQTK9X != null)
+            		if (onVideoSizeChanged != null)
             {
-                			h4xqQTK9X(this, e);
+                			onVideoSizeChanged(this, e);
                 			
             }
             		
@@ -127,9 +127,9 @@ namespace MPlayer
 
         	protected override void Dispose(bool disposing)
         {
-            		if (disposing && (qlKKnA9bZ != null))
+            		if (disposing && (components != null))
             {
-                			qlKKnA9bZ.Dispose();
+                			components.Dispose();
                 			
             }
             		base.Dispose(disposing);
@@ -138,10 +138,10 @@ namespace MPlayer
 
         	private void InitializeComponent()
         {
-            		this.qlKKnA9bZ = new System.ComponentModel.Container();
+            		this.components = new System.ComponentModel.Container();
             		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Player));
             		this.axPlayer = new AxAPlayer3Lib.AxPlayer();
-            		this.lyt3sF4EM = new System.Windows.Forms.Timer(this.qlKKnA9bZ);
+            		this.timer = new System.Windows.Forms.Timer(this.components);
             		((System.ComponentModel.ISupportInitialize)(this.axPlayer)).BeginInit();
             		this.SuspendLayout();
             		// 
@@ -156,17 +156,17 @@ namespace MPlayer
             		this.axPlayer.TabIndex = 0;
             		this.axPlayer.TabStop = false;
             		this.axPlayer.OnMessage += new AxAPlayer3Lib._IPlayerEvents_OnMessageEventHandler(this.axPlayer_OnMessage);
-            		this.axPlayer.OnStateChanged += new AxAPlayer3Lib._IPlayerEvents_OnStateChangedEventHandler(this.onStateChanged);
+            		this.axPlayer.OnStateChanged += new AxAPlayer3Lib._IPlayerEvents_OnStateChangedEventHandler(this.axPlayer_OnStateChanged);
             		this.axPlayer.OnOpenSucceeded += new System.EventHandler(this.axPlayer_OnOpenSucceeded);
             		this.axPlayer.OnSeekCompleted += new AxAPlayer3Lib._IPlayerEvents_OnSeekCompletedEventHandler(this.axPlayer_OnSeekCompleted);
             		this.axPlayer.OnBuffer += new AxAPlayer3Lib._IPlayerEvents_OnBufferEventHandler(this.axPlayer_OnBuffer);
-            		this.axPlayer.OnVideoSizeChanged += new System.EventHandler(this.onVideoSizeChanged);
+            		this.axPlayer.OnVideoSizeChanged += new System.EventHandler(this.axPlayer_OnVideoSizeChanged);
             		this.axPlayer.OnDownloadCodec += new AxAPlayer3Lib._IPlayerEvents_OnDownloadCodecEventHandler(this.axPlayer_OnDownloadCodec);
             		this.axPlayer.OnEvent += new AxAPlayer3Lib._IPlayerEvents_OnEventEventHandler(this.axPlayer_OnEvent);
             		// 
             		// timer
             		// 
-            		this.lyt3sF4EM.Interval = 600;
+            		this.timer.Interval = 600;
             		// 
             		// Player
             		// 

@@ -4,27 +4,27 @@ namespace AxAPlayer3Lib
 {
 	public partial class AxPlayer
 	{
-		private APlayer3Lib.IPlayer nmUXdIQqrL;
+		private APlayer3Lib.IPlayer ocx;
 
-		private AxPlayerEventMulticaster GYEX8r6SXA;
+		private AxPlayerEventMulticaster eventMulticaster;
 
-		private ConnectionPointCookie P1lXstv2Mv;
+		private ConnectionPointCookie cookie;
 
-		private _IPlayerEvents_OnMessageEventHandler SMJXtAVtVU;
+		private _IPlayerEvents_OnMessageEventHandler onMessage;
 
-		private _IPlayerEvents_OnStateChangedEventHandler BZ0XE5x5sv;
+		private _IPlayerEvents_OnStateChangedEventHandler onStateChanged;
 
-		private EventHandler OYGXBsyWdl;
+		private EventHandler onOpenSucceeded;
 
-		private _IPlayerEvents_OnSeekCompletedEventHandler XFSXZmoYNx;
+		private _IPlayerEvents_OnSeekCompletedEventHandler onSeekCompleted;
 
-		private _IPlayerEvents_OnBufferEventHandler IaWXY4EMRZ;
+		private _IPlayerEvents_OnBufferEventHandler onBuffer;
 
-		private EventHandler EWxXqVrm7t;
+		private EventHandler onVideoSizeChanged;
 
-		private _IPlayerEvents_OnDownloadCodecEventHandler G7dX9kBWkT;
+		private _IPlayerEvents_OnDownloadCodecEventHandler onDownloadCodec;
 
-		private _IPlayerEvents_OnEventEventHandler g2WXyD6fA9;
+		private _IPlayerEvents_OnEventEventHandler onEvent;
 
 		public AxPlayer()
 			: base("a9332148-c691-4b9d-91fc-b9c461dbe9dd")

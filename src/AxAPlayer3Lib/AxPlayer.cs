@@ -17,13 +17,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				SMJXtAVtVU = (_IPlayerEvents_OnMessageEventHandler)CombineDelegates(SMJXtAVtVU, value);
+				onMessage = (_IPlayerEvents_OnMessageEventHandler)CombineDelegates(onMessage, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				SMJXtAVtVU = (_IPlayerEvents_OnMessageEventHandler)RemoveDelegate(SMJXtAVtVU, value);
+				onMessage = (_IPlayerEvents_OnMessageEventHandler)RemoveDelegate(onMessage, value);
 			}
 		}
 		public event _IPlayerEvents_OnStateChangedEventHandler OnStateChanged
@@ -32,13 +32,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				BZ0XE5x5sv = (_IPlayerEvents_OnStateChangedEventHandler)CombineDelegates(BZ0XE5x5sv, value);
+				onStateChanged = (_IPlayerEvents_OnStateChangedEventHandler)CombineDelegates(onStateChanged, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				BZ0XE5x5sv = (_IPlayerEvents_OnStateChangedEventHandler)RemoveDelegate(BZ0XE5x5sv, value);
+				onStateChanged = (_IPlayerEvents_OnStateChangedEventHandler)RemoveDelegate(onStateChanged, value);
 			}
 		}
 		public event EventHandler OnOpenSucceeded
@@ -47,13 +47,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				OYGXBsyWdl = (EventHandler)CombineDelegates(OYGXBsyWdl, value);
+				onOpenSucceeded = (EventHandler)CombineDelegates(onOpenSucceeded, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				OYGXBsyWdl = (EventHandler)RemoveDelegate(OYGXBsyWdl, value);
+				onOpenSucceeded = (EventHandler)RemoveDelegate(onOpenSucceeded, value);
 			}
 		}
 		public event _IPlayerEvents_OnSeekCompletedEventHandler OnSeekCompleted
@@ -62,13 +62,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				XFSXZmoYNx = (_IPlayerEvents_OnSeekCompletedEventHandler)CombineDelegates(XFSXZmoYNx, value);
+				onSeekCompleted = (_IPlayerEvents_OnSeekCompletedEventHandler)CombineDelegates(onSeekCompleted, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				XFSXZmoYNx = (_IPlayerEvents_OnSeekCompletedEventHandler)RemoveDelegate(XFSXZmoYNx, value);
+				onSeekCompleted = (_IPlayerEvents_OnSeekCompletedEventHandler)RemoveDelegate(onSeekCompleted, value);
 			}
 		}
 		public event _IPlayerEvents_OnBufferEventHandler OnBuffer
@@ -77,13 +77,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				IaWXY4EMRZ = (_IPlayerEvents_OnBufferEventHandler)CombineDelegates(IaWXY4EMRZ, value);
+				onBuffer = (_IPlayerEvents_OnBufferEventHandler)CombineDelegates(onBuffer, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				IaWXY4EMRZ = (_IPlayerEvents_OnBufferEventHandler)RemoveDelegate(IaWXY4EMRZ, value);
+				onBuffer = (_IPlayerEvents_OnBufferEventHandler)RemoveDelegate(onBuffer, value);
 			}
 		}
 		public event EventHandler OnVideoSizeChanged
@@ -92,13 +92,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				EWxXqVrm7t = (EventHandler)CombineDelegates(EWxXqVrm7t, value);
+				onVideoSizeChanged = (EventHandler)CombineDelegates(onVideoSizeChanged, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				EWxXqVrm7t = (EventHandler)RemoveDelegate(EWxXqVrm7t, value);
+				onVideoSizeChanged = (EventHandler)RemoveDelegate(onVideoSizeChanged, value);
 			}
 		}
 		public event _IPlayerEvents_OnDownloadCodecEventHandler OnDownloadCodec
@@ -107,13 +107,13 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				G7dX9kBWkT = (_IPlayerEvents_OnDownloadCodecEventHandler)CombineDelegates(G7dX9kBWkT, value);
+				onDownloadCodec = (_IPlayerEvents_OnDownloadCodecEventHandler)CombineDelegates(onDownloadCodec, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				G7dX9kBWkT = (_IPlayerEvents_OnDownloadCodecEventHandler)RemoveDelegate(G7dX9kBWkT, value);
+				onDownloadCodec = (_IPlayerEvents_OnDownloadCodecEventHandler)RemoveDelegate(onDownloadCodec, value);
 			}
 		}
 		public event _IPlayerEvents_OnEventEventHandler OnEvent
@@ -122,215 +122,202 @@ namespace AxAPlayer3Lib
 			[ComVisible(true)]
 			add
 			{
-				g2WXyD6fA9 = (_IPlayerEvents_OnEventEventHandler)CombineDelegates(g2WXyD6fA9, value);
+				onEvent = (_IPlayerEvents_OnEventEventHandler)CombineDelegates(onEvent, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 			[ComVisible(true)]
 			remove
 			{
-				g2WXyD6fA9 = (_IPlayerEvents_OnEventEventHandler)RemoveDelegate(g2WXyD6fA9, value);
+				onEvent = (_IPlayerEvents_OnEventEventHandler)RemoveDelegate(onEvent, value);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual void Open(string strUrl)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("Open", ActiveXInvokeKind.MethodInvoke);
 			}
-			nmUXdIQqrL.Open(strUrl);
+			ocx.Open(strUrl);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual void Close()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("Close", ActiveXInvokeKind.MethodInvoke);
 			}
-			InvokeClose(nmUXdIQqrL);
+			InvokeClose(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual void Play()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("Play", ActiveXInvokeKind.MethodInvoke);
 			}
-			InvokePlay(nmUXdIQqrL);
+			InvokePlay(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual void Pause()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("Pause", ActiveXInvokeKind.MethodInvoke);
 			}
-			InvokePause(nmUXdIQqrL);
+			InvokePause(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual string GetVersion()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetVersion", ActiveXInvokeKind.MethodInvoke);
 			}
-			string value = nmUXdIQqrL.GetVersion();
-			return value;
+			return ocx.GetVersion();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual void SetCustomLogo(int nLogo)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("SetCustomLogo", ActiveXInvokeKind.MethodInvoke);
 			}
-			nmUXdIQqrL.SetCustomLogo(nLogo);
+			ocx.SetCustomLogo(nLogo);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetState()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetState", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryState(nmUXdIQqrL);
-			return result;
+			return QueryState(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetDuration()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetDuration", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryDuration(nmUXdIQqrL);
-			return result;
+			return QueryDuration(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetPosition()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetPosition", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryPosition(nmUXdIQqrL);
-			return result;
+			return QueryPosition(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int SetPosition(int nPosition)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("SetPosition", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = nmUXdIQqrL.SetPosition(nPosition);
-			return result;
+			return ocx.SetPosition(nPosition);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetVideoWidth()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetVideoWidth", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryVideoWidth(nmUXdIQqrL);
-			return result;
+			return QueryVideoWidth(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetVideoHeight()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetVideoHeight", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryVideoHeight(nmUXdIQqrL);
-			return result;
+			return QueryVideoHeight(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetVolume()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetVolume", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryVolume(nmUXdIQqrL);
-			return result;
+			return QueryVolume(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int SetVolume(int nVolume)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("SetVolume", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = nmUXdIQqrL.SetVolume(nVolume);
-			return result;
+			return ocx.SetVolume(nVolume);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int IsSeeking()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("IsSeeking", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryIsSeeking(nmUXdIQqrL);
-			return result;
+			return QueryIsSeeking(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int GetBufferProgress()
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetBufferProgress", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = QueryBufferProgress(nmUXdIQqrL);
-			return result;
+			return QueryBufferProgress(ocx);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual string GetConfig(int nConfigId)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("GetConfig", ActiveXInvokeKind.MethodInvoke);
 			}
-			string result = nmUXdIQqrL.GetConfig(nConfigId);
-			return result;
+			return ocx.GetConfig(nConfigId);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ComVisible(true)]
 		public virtual int SetConfig(int nConfigId, string strValue)
 		{
-			if (nmUXdIQqrL == null)
+			if (ocx == null)
 			{
 				throw new InvalidActiveXStateException("SetConfig", ActiveXInvokeKind.MethodInvoke);
 			}
-			int result = nmUXdIQqrL.SetConfig(nConfigId, strValue);
-			return result;
+			return ocx.SetConfig(nConfigId, strValue);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void CreateSink()
 		{
 			try
 			{
-				GYEX8r6SXA = new AxPlayerEventMulticaster(this);
-				P1lXstv2Mv = new ConnectionPointCookie(nmUXdIQqrL, GYEX8r6SXA, typeof(APlayer3Lib._IPlayerEvents));
+				eventMulticaster = new AxPlayerEventMulticaster(this);
+				cookie = new ConnectionPointCookie(ocx, eventMulticaster, typeof(APlayer3Lib._IPlayerEvents));
 			}
 			catch (Exception)
 			{
@@ -341,7 +328,7 @@ namespace AxAPlayer3Lib
 		{
 			try
 			{
-				DisconnectCookie(P1lXstv2Mv);
+				DisconnectCookie(cookie);
 			}
 			catch (Exception)
 			{
@@ -352,7 +339,7 @@ namespace AxAPlayer3Lib
 		{
 			try
 			{
-				nmUXdIQqrL = (APlayer3Lib.IPlayer)GetOcxObject(this);
+				ocx = (APlayer3Lib.IPlayer)GetOcxObject(this);
 			}
 			catch (Exception)
 			{
@@ -361,65 +348,65 @@ namespace AxAPlayer3Lib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnMessage(object sender, _IPlayerEvents_OnMessageEvent e)
 		{
-			if (SMJXtAVtVU != null)
+			if (onMessage != null)
 			{
-				FireOnMessage(SMJXtAVtVU, sender, e);
+				FireOnMessage(onMessage, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnStateChanged(object sender, _IPlayerEvents_OnStateChangedEvent e)
 		{
-			if (BZ0XE5x5sv != null)
+			if (onStateChanged != null)
 			{
-				FireOnStateChanged(BZ0XE5x5sv, sender, e);
+				FireOnStateChanged(onStateChanged, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnOpenSucceeded(object sender, EventArgs e)
 		{
-			if (OYGXBsyWdl != null)
+			if (onOpenSucceeded != null)
 			{
-				FireEventHandler(OYGXBsyWdl, sender, e);
+				FireEventHandler(onOpenSucceeded, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnSeekCompleted(object sender, _IPlayerEvents_OnSeekCompletedEvent e)
 		{
-			if (XFSXZmoYNx != null)
+			if (onSeekCompleted != null)
 			{
-				FireOnSeekCompleted(XFSXZmoYNx, sender, e);
+				FireOnSeekCompleted(onSeekCompleted, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnBuffer(object sender, _IPlayerEvents_OnBufferEvent e)
 		{
-			if (IaWXY4EMRZ != null)
+			if (onBuffer != null)
 			{
-				FireOnBuffer(IaWXY4EMRZ, sender, e);
+				FireOnBuffer(onBuffer, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnVideoSizeChanged(object sender, EventArgs e)
 		{
-			if (EWxXqVrm7t != null)
+			if (onVideoSizeChanged != null)
 			{
-				FireEventHandler(EWxXqVrm7t, sender, e);
+				FireEventHandler(onVideoSizeChanged, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnDownloadCodec(object sender, _IPlayerEvents_OnDownloadCodecEvent e)
 		{
-			if (G7dX9kBWkT != null)
+			if (onDownloadCodec != null)
 			{
-				FireOnDownloadCodec(G7dX9kBWkT, sender, e);
+				FireOnDownloadCodec(onDownloadCodec, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void RaiseOnOnEvent(object sender, _IPlayerEvents_OnEventEvent e)
 		{
-			if (g2WXyD6fA9 != null)
+			if (onEvent != null)
 			{
-				FireOnEvent(g2WXyD6fA9, sender, e);
+				FireOnEvent(onEvent, sender, e);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ namespace APlayer3Lib {
     /// Interface _IPlayerEvents_Event, the events of _IPlayerEvents
     /// </summary>
     [ComVisible(false),
-    ComEventInterface(typeof(_IPlayerEvents), typeof(JwOaOsraT9gIGmlIXZ.V2mxbNFfccjVSiQfH2))]
+    ComEventInterface(typeof(_IPlayerEvents), typeof(_IPlayerEvents_EventProvider))]
     public interface _IPlayerEvents_Event {
         event _IPlayerEvents_OnMessageEventHandler OnMessage;
         event _IPlayerEvents_OnStateChangedEventHandler OnStateChanged;

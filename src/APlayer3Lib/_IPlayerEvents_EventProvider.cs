@@ -1,22 +1,21 @@
-using APlayer3Lib;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 
-namespace JwOaOsraT9gIGmlIXZ;
+namespace APlayer3Lib;
 
 /// <summary>
 /// Implements the _IPlayerEvents_Event interface.
 /// </summary>
-internal sealed partial class V2mxbNFfccjVSiQfH2 :
+internal sealed partial class _IPlayerEvents_EventProvider :
   _IPlayerEvents_Event, IDisposable
 {
   private object m_ConnectionPointContainer;
   private object m_EventSinkList;
   private object m_ConnectionPoint;
 
-  public V2mxbNFfccjVSiQfH2(object obj)
+  public _IPlayerEvents_EventProvider(object obj)
   {
     m_ConnectionPointContainer = (IConnectionPointContainer)obj;
   }

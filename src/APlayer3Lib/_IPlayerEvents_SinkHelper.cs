@@ -50,16 +50,16 @@ namespace APlayer3Lib
         }
         
         [ComVisible(true)]
-        public void OnMessage(int e, int n, int o) {
+        public void OnMessage(int nMessage, int wParam, int lParam) {
             if ((this.m_OnMessageDelegate != null)) {
-                this.m_OnMessageDelegate(e, n, o);
+                this.m_OnMessageDelegate(nMessage, wParam, lParam);
             }
         }
         
         [ComVisible(true)]
-        public void OnStateChanged(int e, int n) {
+        public void OnStateChanged(int nOldState, int nNewState) {
             if ((this.m_OnStateChangedDelegate != null)) {
-                this.m_OnStateChangedDelegate(e, n);
+                this.m_OnStateChangedDelegate(nOldState, nNewState);
             }
         }
         
@@ -71,16 +71,16 @@ namespace APlayer3Lib
         }
         
         [ComVisible(true)]
-        public void OnSeekCompleted(int e) {
+        public void OnSeekCompleted(int nPosition) {
             if ((this.m_OnSeekCompletedDelegate != null)) {
-                this.m_OnSeekCompletedDelegate(e);
+                this.m_OnSeekCompletedDelegate(nPosition);
             }
         }
         
         [ComVisible(true)]
-        public void OnBuffer(int e) {
+        public void OnBuffer(int nPercent) {
             if ((this.m_OnBufferDelegate != null)) {
-                this.m_OnBufferDelegate(e);
+                this.m_OnBufferDelegate(nPercent);
             }
         }
         
@@ -92,16 +92,16 @@ namespace APlayer3Lib
         }
         
         [ComVisible(true)]
-        public void OnDownloadCodec(string e) {
+        public void OnDownloadCodec(string strCodecPath) {
             if ((this.m_OnDownloadCodecDelegate != null)) {
-                this.m_OnDownloadCodecDelegate(e);
+                this.m_OnDownloadCodecDelegate(strCodecPath);
             }
         }
         
         [ComVisible(true)]
-        public void OnEvent(int e, int n) {
+        public void OnEvent(int nEventCode, int nEventParam) {
             if ((this.m_OnEventDelegate != null)) {
-                this.m_OnEventDelegate(e, n);
+                this.m_OnEventDelegate(nEventCode, nEventParam);
             }
         }
     }

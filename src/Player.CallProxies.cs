@@ -10,7 +10,7 @@ namespace MPlayer
 {
     public partial class Player : UserControl, IPlayerEvents
     {
-        private sealed partial class b
+        private sealed partial class CallProxies
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool DirectoryExists(object path)

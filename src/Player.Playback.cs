@@ -101,14 +101,14 @@ namespace MPlayer
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetCPUInfo() {
-            string e = String.Empty;
-            ManagementClass o = new ManagementClass("Win32_Processor");
-            ManagementObjectCollection instances = o.GetInstances();
-            foreach (ManagementObject p in instances)
+            string processorId = String.Empty;
+            ManagementClass processorClass = new ManagementClass("Win32_Processor");
+            ManagementObjectCollection instances = processorClass.GetInstances();
+            foreach (ManagementObject processor in instances)
             {
-                e = p.Properties["ProcessorId"].Value.ToString();
+                processorId = processor.Properties["ProcessorId"].Value.ToString();
             }
-            return e;
+            return processorId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,7 +151,7 @@ namespace MPlayer
         [Browsable(false)]
         [Description("解码器路径，允许用户自定义解码器的存放路径，默认为 APlayer.DLL 所在的路径的 codecs 目录")]
         [Category("播放器")]
-        private string SetCodecspath {
+        private string Codecspath {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return this.GetConfig(2);
@@ -192,19 +192,19 @@ namespace MPlayer
         public Playresultclass Playresult {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string e = this.GetConfig(7);
-                if (e != null)
+                string result = this.GetConfig(7);
+                if (result != null)
                 {
-                    if (e.Equals("0"))
+                    if (result.Equals("0"))
                     {
                         return new Playresultclass(PlayresultEnum.Complete, "播放完成");
                     }
-                    if (e.Equals("1"))
+                    if (result.Equals("1"))
                     {
                         return new Playresultclass(PlayresultEnum.Activeoff, "主动关闭");
                     }
                 }
-                return new Playresultclass(PlayresultEnum.Playfails, e);
+                return new Playresultclass(PlayresultEnum.Playfails, result);
             }
         }
 
@@ -231,7 +231,7 @@ namespace MPlayer
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string GetConfig(int nConfigId) {
-            return (string)this.axPlayer.GetConfig(nConfigId);
+            return this.axPlayer.GetConfig(nConfigId);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,13 +351,13 @@ namespace MPlayer
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Floor(int Position) {
-            StringBuilder e = new StringBuilder();
-            e.Append(Math.Floor(Convert.ToDouble(Position / 3600000)).ToString("00"));
-            e.Append(":");
-            e.Append(Math.Floor(Convert.ToDouble(Position % 3600000 / 60000)).ToString("00"));
-            e.Append(":");
-            e.Append((Position % 3600000 % 60000 / 1000).ToString("00"));
-            return e.ToString();
+            StringBuilder text = new StringBuilder();
+            text.Append(Math.Floor(Convert.ToDouble(Position / 3600000)).ToString("00"));
+            text.Append(":");
+            text.Append(Math.Floor(Convert.ToDouble(Position % 3600000 / 60000)).ToString("00"));
+            text.Append(":");
+            text.Append((Position % 3600000 % 60000 / 1000).ToString("00"));
+            return text.ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

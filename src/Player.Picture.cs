@@ -38,7 +38,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.GAMP_CACHECONVERT);
+                return this.GetConfig((int)PlayOpt.GAMP_CACHECONVERT);
             }
             set
             {
@@ -113,7 +113,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_ENABLE) == "1";
+                return this.GetConfig((int)PlayOpt.PICTURE_ENABLE) == "1";
             }
             set
             {
@@ -128,19 +128,18 @@ namespace MPlayer
         {
             get
             {
-                string text = (string)this.GetConfig((int)PlayOpt.PICTURE_BOUND);
-                bool flag = !string.IsNullOrEmpty(text);
-                if (flag)
+                string text = this.GetConfig((int)PlayOpt.PICTURE_BOUND);
+                if (!string.IsNullOrEmpty(text))
                 {
                     string[] array = text.Split(new char[]
                     {
                         ';'
                     });
-                    int num = Convert.ToInt32(array[0]);
-                    int num2 = Convert.ToInt32(array[1]);
-                    int width = Convert.ToInt32(array[2]) - num;
-                    int height = Convert.ToInt32(array[3]) - num2;
-                    return new Rectangle(num, num2, width, height);
+                    int left = Convert.ToInt32(array[0]);
+                    int top = Convert.ToInt32(array[1]);
+                    int width = Convert.ToInt32(array[2]) - left;
+                    int height = Convert.ToInt32(array[3]) - top;
+                    return new Rectangle(left, top, width, height);
                 }
                 return default(Rectangle);
             }
@@ -228,7 +227,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_HITTEST);
+                return this.GetConfig((int)PlayOpt.PICTURE_HITTEST);
             }
             set
             {
@@ -258,12 +257,11 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_TEXT);
+                return this.GetConfig((int)PlayOpt.PICTURE_TEXT);
             }
             set
             {
-                bool flag = string.IsNullOrEmpty(value);
-                if (!flag)
+                if (!string.IsNullOrEmpty(value))
                 {
                     this.SetConfig((int)PlayOpt.PICTURE_TEXT, value);
                 }
@@ -277,7 +275,7 @@ namespace MPlayer
         {
             get
             {
-                return new PlayFont((string)this.GetConfig((int)PlayOpt.PICTURE_FONT));
+                return new PlayFont(this.GetConfig((int)PlayOpt.PICTURE_FONT));
             }
             set
             {
@@ -292,7 +290,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_BMPFILE);
+                return this.GetConfig((int)PlayOpt.PICTURE_BMPFILE);
             }
             set
             {
@@ -307,7 +305,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_PNGFILE);
+                return this.GetConfig((int)PlayOpt.PICTURE_PNGFILE);
             }
             set
             {
@@ -322,7 +320,7 @@ namespace MPlayer
         {
             get
             {
-                return (string)this.GetConfig((int)PlayOpt.PICTURE_SWFFILE);
+                return this.GetConfig((int)PlayOpt.PICTURE_SWFFILE);
             }
             set
             {
@@ -337,12 +335,10 @@ namespace MPlayer
         {
             get
             {
-                bool flag = true;
-                while (flag)
+                while (true)
                 {
-                    string text = (string)this.GetConfig((int)PlayOpt.PICTURE_SWFSIZE);
-                    bool flag2 = string.IsNullOrEmpty(text);
-                    if (flag2)
+                    string text = this.GetConfig((int)PlayOpt.PICTURE_SWFSIZE);
+                    if (string.IsNullOrEmpty(text))
                     {
                         break;
                     }
@@ -457,8 +453,7 @@ namespace MPlayer
         {
             for (int i = 5000; i < 65535; i++)
             {
-                bool flag = porttestHelper(i);
-                if (flag)
+                if (porttestHelper(i))
                 {
                     return i;
                 }
@@ -469,21 +464,19 @@ namespace MPlayer
         private IList getPortBooks()
         {
             网络.IPGlobalProperties iPGlobalProperties = 网络.IPGlobalProperties.GetIPGlobalProperties();
-            IPEndPoint[] array = iPGlobalProperties.GetActiveTcpListeners();
-            IPEndPoint[] udpArray = iPGlobalProperties.GetActiveUdpListeners();
-            网络.TcpConnectionInformation[] array2 = iPGlobalProperties.GetActiveTcpConnections();
+            IPEndPoint[] tcpListeners = iPGlobalProperties.GetActiveTcpListeners();
+            IPEndPoint[] udpListeners = iPGlobalProperties.GetActiveUdpListeners();
+            网络.TcpConnectionInformation[] tcpConnections = iPGlobalProperties.GetActiveTcpConnections();
             IList list = new ArrayList();
-            IPEndPoint[] array3 = array;
-            foreach (IPEndPoint o in array3)
+            foreach (IPEndPoint endPoint in tcpListeners)
             {
-                list.Add(o.Port);
+                list.Add(endPoint.Port);
             }
-            array3 = udpArray;
-            foreach (IPEndPoint o2 in array3)
+            foreach (IPEndPoint endPoint in udpListeners)
             {
-                list.Add(o2.Port);
+                list.Add(endPoint.Port);
             }
-            foreach (网络.TcpConnectionInformation tcpConnectionInformation in array2)
+            foreach (网络.TcpConnectionInformation tcpConnectionInformation in tcpConnections)
             {
                 list.Add(tcpConnectionInformation.LocalEndPoint.Port);
             }

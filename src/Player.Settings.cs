@@ -30,7 +30,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(209);
+				return "1" == this.GetConfig(209);
 			}
 			set
 			{
@@ -44,7 +44,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(213);
+				return "1" == this.GetConfig(213);
 			}
 			set
 			{
@@ -114,7 +114,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(301);
+				return "1" == this.GetConfig(301);
 			}
 			set
 			{
@@ -128,7 +128,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(302);
+				return "1" == this.GetConfig(302);
 			}
 			set
 			{
@@ -142,7 +142,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(303);
+				return "1" == this.GetConfig(303);
 			}
 			set
 			{
@@ -177,7 +177,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(305);
+				return "1" == this.GetConfig(305);
 			}
 			set
 			{
@@ -191,7 +191,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(306);
+				return "1" == this.GetConfig(306);
 			}
 			set
 			{
@@ -277,7 +277,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(12);
+				return "1" == this.GetConfig(12);
 			}
 			set
 			{
@@ -324,7 +324,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(406);
+				return "1" == this.GetConfig(406);
 			}
 			set
 			{
@@ -338,7 +338,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(207);
+				return "1" == this.GetConfig(207);
 			}
 			set
 			{
@@ -352,7 +352,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(501);
+				return "1" == this.GetConfig(501);
 			}
 			set
 			{
@@ -380,7 +380,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(504);
+				return "1" == this.GetConfig(504);
 			}
 			set
 			{
@@ -449,7 +449,7 @@ namespace MPlayer
 		{
 			get
 			{
-				return "1" == (string)this.GetConfig(1104);
+				return "1" == this.GetConfig(1104);
 			}
 			set
 			{

@@ -24,7 +24,7 @@ namespace MPlayer
     {
         	private void axPlayer_OnStateChanged(object o, _IPlayerEvents_OnStateChangedEvent e)
         {
-            		if (e.nNewState == 5)
+            		if (e.nNewState == (int)PlayState.PS_PLAY)
             {
                 		if (isOpened)
                 {
@@ -39,7 +39,7 @@ namespace MPlayer
                 }
                 
             }
-            		else if (e.nNewState == 6)
+            		else if (e.nNewState == (int)PlayState.PS_CLOSING)
             {
                 		server.ClientThreadAbort();
                 		playModel.Stop();

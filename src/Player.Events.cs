@@ -292,29 +292,29 @@ namespace MPlayer
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnBuffer(object e, _IPlayerEvents_OnBufferEvent n)
+		private void axPlayer_OnBuffer(object sender, _IPlayerEvents_OnBufferEvent e)
 		{
 			if (onBuffer != null)
 			{
-				onBuffer(this, new BufferEvent(n.nPercent));
+				onBuffer(this, new BufferEvent(e.nPercent));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnDownloadCodec(object e, _IPlayerEvents_OnDownloadCodecEvent n)
+		private void axPlayer_OnDownloadCodec(object sender, _IPlayerEvents_OnDownloadCodecEvent e)
 		{
 			if (onDownloadCodec != null)
 			{
-				onDownloadCodec(this, new DownloadCodecEvent(n.strCodecPath));
+				onDownloadCodec(this, new DownloadCodecEvent(e.strCodecPath));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnEvent(object e, _IPlayerEvents_OnEventEvent n)
+		private void axPlayer_OnEvent(object sender, _IPlayerEvents_OnEventEvent e)
 		{
 			if (onEvent != null)
 			{
-				onEvent(this, new EventEvent(n.nEventCode, n.nEventParam));
+				onEvent(this, new EventEvent(e.nEventCode, e.nEventParam));
 			}
 		}
 
@@ -343,88 +343,87 @@ namespace MPlayer
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnMessage(object e, _IPlayerEvents_OnMessageEvent n)
+		private void axPlayer_OnMessage(object sender, _IPlayerEvents_OnMessageEvent e)
 		{
-			int num = n.nMessage;
-			switch (num)
+			switch (e.nMessage)
 			{
 			case 256:
 			case 260:
-				OnKeyDown(new KeyEventArgs((Keys)Enum.Parse(typeof(Keys), n.wParam.ToString())));
+				OnKeyDown(new KeyEventArgs((Keys)Enum.Parse(typeof(Keys), e.wParam.ToString())));
 				break;
 			case 257:
 			case 261:
-				OnKeyUp(new KeyEventArgs((Keys)Enum.Parse(typeof(Keys), n.wParam.ToString())));
+				OnKeyUp(new KeyEventArgs((Keys)Enum.Parse(typeof(Keys), e.wParam.ToString())));
 				break;
 			case 258:
-				OnKeyPress(new KeyPressEventArgs((char)n.wParam));
+				OnKeyPress(new KeyPressEventArgs((char)e.wParam));
 				break;
 			case 259:
-				OnPreviewKeyDown(new PreviewKeyDownEventArgs((Keys)Enum.Parse(typeof(Keys), n.wParam.ToString())));
+				OnPreviewKeyDown(new PreviewKeyDownEventArgs((Keys)Enum.Parse(typeof(Keys), e.wParam.ToString())));
 				break;
 			case 512:
-				OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 513:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 514:
-				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 515:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 516:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 517:
-				OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseClick(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseClick(new MouseEventArgs(MouseButtons.Right, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 518:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Right, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Right, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Right, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Right, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 519:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 520:
-				OnMouseUp(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseClick(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseClick(new MouseEventArgs(MouseButtons.Middle, 1, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 521:
-				OnMouseDown(new MouseEventArgs(MouseButtons.Middle, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
-				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Middle, 2, LOWORD(n.lParam), HIWORD(n.lParam), n.wParam));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Middle, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
+				OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Middle, 2, LOWORD(e.lParam), HIWORD(e.lParam), e.wParam));
 				break;
 			case 522:
-				OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, LOWORD(n.lParam), HIWORD(n.lParam), HIWORD(n.wParam)));
+				OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, LOWORD(e.lParam), HIWORD(e.lParam), HIWORD(e.wParam)));
 				break;
 			}
 			if (onMessage != null)
 			{
-				onMessage(this, new MessageEvent(n.nMessage, n.wParam, n.lParam));
+				onMessage(this, new MessageEvent(e.nMessage, e.wParam, e.lParam));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnOpenSucceeded(object e, EventArgs n)
+		private void axPlayer_OnOpenSucceeded(object sender, EventArgs e)
 		{
 			isOpened = true;
 			InvokePlay(this);
 			if (onOpenSucceeded != null)
 			{
-				onOpenSucceeded(this, n);
+				onOpenSucceeded(this, e);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void axPlayer_OnSeekCompleted(object e, _IPlayerEvents_OnSeekCompletedEvent n)
+		private void axPlayer_OnSeekCompleted(object sender, _IPlayerEvents_OnSeekCompletedEvent e)
 		{
 			if (onSeekCompleted != null)
 			{
-				onSeekCompleted(this, new SeekCompletedEvent(n.nPosition));
+				onSeekCompleted(this, new SeekCompletedEvent(e.nPosition));
 			}
 		}
 	}

@@ -293,8 +293,8 @@ namespace MPlayer
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokePlay(object e) {
-            ((Player)e).Play();
+        internal static void InvokePlay(object player) {
+            ((Player)player).Play();
         }
 
         private sealed class OpenWorker

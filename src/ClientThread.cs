@@ -48,7 +48,7 @@ namespace MPlayer
             TcpSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 60000);//测试结果:60s
             TcpSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 60000);//测试结果:60s
 
-            _workingThread = new Thread(HandleClients);
+            _workingThread = new Thread(HandleClient);
             _workingThread.Start();
         }
 
@@ -65,12 +65,12 @@ namespace MPlayer
         /// <summary>
         /// The client thread function, reads the request lines until the client disconnects.
         /// </summary>
-        void HandleClients()
+        void HandleClient()
         {
             while (TcpSocket.Connected)
             {
                 bool received = true;
-                string request = ReceiveClientResponse(ref received);
+                string request = ReceiveClientRequest(ref received);
                 if (!received)
                     break;
                 ProcessRequest(request);
@@ -151,7 +151,7 @@ namespace MPlayer
         /// </summary>
         void TransferToClient()
         {
-            int sentCount = 0;           // Second of the last speed report
+            int lastReportSecond = 0;    // Second of the last speed report
             byte[] data = null;           // Data buffer to/from server
 
             int bufLen = 1024;
@@ -236,11 +236,11 @@ namespace MPlayer
                         if (_downloadModel.OnSpeed != null)
                         {
                             //回调进度条
-                            int t = (int)sw.Elapsed.TotalSeconds;
+                            int elapsedSecond = (int)sw.Elapsed.TotalSeconds;
                             totalTransferSize += bytesRead;
-                            if (t - sentCount >= 1)
+                            if (elapsedSecond - lastReportSecond >= 1)
                             {
-                                sentCount = t;
+                                lastReportSecond = elapsedSecond;
                                 _downloadModel.OnSpeed(totalTransferSize);
                                 totalTransferSize = 0;
                             }
@@ -277,7 +277,7 @@ namespace MPlayer
             }
         }
 
-        private string ReceiveClientResponse(ref bool received)
+        private string ReceiveClientRequest(ref bool received)
         {
             byte[] temp = new byte[1];
             byte[] bytes = new byte[255];

@@ -22,7 +22,7 @@ namespace MPlayer
 {
     	public partial class Player : UserControl , IPlayerEvents
     {
-        	private void axPlayer_OnStateChanged(object o, _IPlayerEvents_OnStateChangedEvent e)
+        	private void axPlayer_OnStateChanged(object sender, _IPlayerEvents_OnStateChangedEvent e)
         {
             		if (e.nNewState == (int)PlayState.PS_PLAY)
             {

@@ -45,7 +45,8 @@ namespace MPlayer
                     if ((s.Connected == true))
                     {
                         _ClientThread = new MPlayer.ClientThread();
-                        this.ClientThreadSt = (System.Threading.ThreadStart)System.Delegate.Combine(this.ClientThreadSt, new System.Threading.ThreadStart(_ClientThread.Dispose));
+                        lock (this)
+                            this.ClientThreadSt = (System.Threading.ThreadStart)System.Delegate.Combine(this.ClientThreadSt, new System.Threading.ThreadStart(_ClientThread.Dispose));
                         _ClientThread.Initial(s, this._DownModel, this._md5);
                     }
                 }
@@ -81,10 +82,13 @@ namespace MPlayer
         }
         public void ClientThreadAbort()
         {
-            if ((this.ClientThreadSt != null))
+            lock (this)
             {
-                this.ClientThreadSt();
-                this.ClientThreadSt = null;
+                if ((this.ClientThreadSt != null))
+                {
+                    this.ClientThreadSt();
+                    this.ClientThreadSt = null;
+                }
             }
         }
         public void Dispose()

@@ -10,7 +10,7 @@ namespace MPlayer
             CallbackState state = new CallbackState();
             state.sync = sync;
             state.t1 = t1;
-            t.BeginInvoke(new AsyncCallback(state.OnCompleted), null);
+            t.BeginInvoke(new AsyncCallback(state.OnCompleted), t);
         }
 
         private sealed class CallbackState
@@ -20,6 +20,8 @@ namespace MPlayer
 
             public void OnCompleted(IAsyncResult r)
             {
+                // Ends the work, throwing its exception if it failed
+                ((Func)r.AsyncState).EndInvoke(r);
                 if (t1 == null)
                     return;
                 if (!r.IsCompleted)

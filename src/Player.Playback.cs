@@ -102,11 +102,16 @@ namespace MPlayer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetCPUInfo() {
             string processorId = String.Empty;
-            ManagementClass processorClass = new ManagementClass("Win32_Processor");
-            ManagementObjectCollection instances = processorClass.GetInstances();
-            foreach (ManagementObject processor in instances)
+            using (ManagementClass processorClass = new ManagementClass("Win32_Processor"))
+            using (ManagementObjectCollection instances = processorClass.GetInstances())
             {
-                processorId = processor.Properties["ProcessorId"].Value.ToString();
+                foreach (ManagementObject processor in instances)
+                {
+                    using (processor)
+                    {
+                        processorId = processor.Properties["ProcessorId"].Value.ToString();
+                    }
+                }
             }
             return processorId;
         }
@@ -125,8 +130,12 @@ namespace MPlayer
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (this.onPlayException != null)
+                {
+                    this.onPlayException(this, ex);
+                }
             }
         }
 

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string path;
 
@@ -59,19 +59,30 @@ namespace System.Management
             return id.ToString("X8");
         }
 
+        public void Dispose()
+        {
+        }
+
         private static uint Number(string text)
         {
             return Convert.ToUInt32(text, text.StartsWith("0x") ? 16 : 10);
         }
     }
 
-    public class ManagementObjectCollection : List<ManagementObject>
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         public readonly Dictionary<string, PropertyData> Properties = new Dictionary<string, PropertyData>();
+
+        public void Dispose()
+        {
+        }
     }
 
     public class PropertyData

@@ -22,8 +22,13 @@ internal sealed partial class _IPlayerEvents_EventProvider :
 
   public void Dispose()
   {
-    Finalize();
+    ReleaseConnectionPoint();
     GC.SuppressFinalize(this);
+  }
+
+  ~_IPlayerEvents_EventProvider()
+  {
+    ReleaseConnectionPoint();
   }
 
   private void InvalidateConnectionPoint()
@@ -489,7 +494,7 @@ internal sealed partial class _IPlayerEvents_EventProvider :
     }
   }
 
-  public void Finalize()
+  private void ReleaseConnectionPoint()
   {
     lock (this)
     {
